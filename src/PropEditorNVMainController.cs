@@ -8,9 +8,7 @@ using System.IO;
 using System.Threading;
 using System.Diagnostics;
 
-using DBAccess;
 using Lorvolin.Bus.AdminConsole.AcCommon;
-using Lorvolin.Bus.AdminConsole.DBAccess_Common;
 using Lorvolin.Bus.AdminConsole.AcDocument;
 using Lorvolin.Bus.AdminConsole.AcFileIO;
 using Lorvolin.Bus.AdminConsole.AcForms;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 
 using Lorvolin.Bus.AdminConsole.AcDocument;
-using Lorvolin.Bus.AdminConsole.DBAccess.VODBMaster;
 using Lorvolin.Bus.AdminConsole.AcCommon;
 namespace Lorvolin.Bus.AdminConsole.PropEditorNV
 {

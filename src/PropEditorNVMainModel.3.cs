@@ -386,6 +386,364 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
             return 762;
         }
         /// <summary>
+        /// 「330、550」「120以上」NVにて発報設定のアラーム出力時間(Evnt)
+        /// </summary>
+        /// <returns>KindID</returns>
+        public int GetKind_RECEvtEvntAlmOutTimeNv3()
+        {
+            // Not fixed by any caller: these kinds continue the neighbouring series, the
+            // newer ID being the older one plus 271 as for every pair above.
+            if (Is_120AndOver(RecType, RecVersion))
+            {
+                return 800;
+            }
+            return 529;
+        }
+        /// <summary>
+        /// 「330、550」「120以上」NVにて発報設定のブザー(Evnt)
+        /// </summary>
+        /// <returns>KindID</returns>
+        public int GetKind_RECEvtEvntAlmBuzzNv3()
+        {
+            if (Is_120AndOver(RecType, RecVersion))
+            {
+                return 801;
+            }
+            return 530;
+        }
+        /// <summary>
+        /// 「330、550」「120以上」NVにて発報設定の自動復帰(Evnt)
+        /// </summary>
+        /// <returns>KindID</returns>
+        public int GetKind_RECEvtEvntAlmAutoResetNv3()
+        {
+            if (Is_120AndOver(RecType, RecVersion))
+            {
+                return 802;
+            }
+            return 531;
+        }
+        /// <summary>
+        /// 「330、550」「120以上」NVにて発報設定のメッセージ表示(Evnt)
+        /// </summary>
+        /// <returns>KindID</returns>
+        public int GetKind_RECEvtEvntAlmMessageNv3()
+        {
+            if (Is_120AndOver(RecType, RecVersion))
+            {
+                return 803;
+            }
+            return 532;
+        }
+        /// <summary>
+        /// 「330、550」「120以上」NVにてターミナル入力チェック時アラームモード(Alm)
+        /// </summary>
+        /// <returns>KindID</returns>
+        public int GetKind_RECEvtTrmAlmAlmModeNv3()
+        {
+            if (Is_120AndOver(RecType, RecVersion))
+            {
+                return 805;
+            }
+            return 534;
+        }
+        /// <summary>
+        /// 「330、550」「120以上」NVにてターミナル入力チェック時記録把握(Alm)
+        /// </summary>
+        /// <returns>KindID</returns>
+        public int GetKind_RECEvtTrmAlmLogWriteNv3()
+        {
+            if (Is_120AndOver(RecType, RecVersion))
+            {
+                return 807;
+            }
+            return 536;
+        }
+        /// <summary>
+        /// 「330、550」「120以上」NVにてターミナル入力チェック時接点出力(Alm)
+        /// </summary>
+        /// <returns>KindID</returns>
+        public int GetKind_RECEvtTrmAlmAlmNoAlmOutNv3()
+        {
+            if (Is_120AndOver(RecType, RecVersion))
+            {
+                return 808;
+            }
+            return 537;
+        }
+        /// <summary>
+        /// 「330、550」「120以上」NVにてターミナル入力チェック時センサー連動(Alm)
+        /// </summary>
+        /// <returns>KindID</returns>
+        public int GetKind_RECEvtTrmAlmAlmNoAlmInNv3()
+        {
+            if (Is_120AndOver(RecType, RecVersion))
+            {
+                return 809;
+            }
+            return 538;
+        }
+        /// <summary>
+        /// 「330、550」「120以上」NVにてターミナル入力チェック時動画記録(Alm)
+        /// </summary>
+        /// <returns>KindID</returns>
+        public int GetKind_RECEvtTrmAlmAlmNoCamRecNv3()
+        {
+            if (Is_120AndOver(RecType, RecVersion))
+            {
+                return 810;
+            }
+            return 539;
+        }
+        /// <summary>
+        /// 「330、550」「120以上」NVにてターミナル入力チェック時プリセット移動(Alm)
+        /// </summary>
+        /// <returns>KindID</returns>
+        public int GetKind_RECEvtTrmAlmAlmNoCamPresetNv3()
+        {
+            if (Is_120AndOver(RecType, RecVersion))
+            {
+                return 811;
+            }
+            return 540;
+        }
+        /// <summary>
+        /// 「330、550」「120以上」NVにて通報スイッチチェック時アラームモード(Alm)
+        /// </summary>
+        /// <returns>KindID</returns>
+        public int GetKind_RECEvtSiteAlmAlmModeNv3()
+        {
+            if (Is_120AndOver(RecType, RecVersion))
+            {
+                return 812;
+            }
+            return 541;
+        }
+        /// <summary>
+        /// 「330、550」「120以上」NVにてスケジュールの録画曜日(Sch)
+        /// </summary>
+        /// <returns>KindID</returns>
+        public int GetKind_RECEvtSchAdvschDateLayoutNv3()
+        {
+            if (Is_120AndOver(RecType, RecVersion))
+            {
+                return 782;
+            }
+            return 511;
+        }
+        /// <summary>
+        /// 「330、550」「120以上」NVにてスケジュールの録画タイマー設定ポスト(Sch)
+        /// </summary>
+        /// <returns>KindID</returns>
+        public int GetKind_RECEvtSchAdvschPosttimeNv3()
+        {
+            if (Is_120AndOver(RecType, RecVersion))
+            {
+                return 783;
+            }
+            return 512;
+        }
+        /// <summary>
+        /// 「330、550」「120以上」NVにてスケジュールの録画タイマー設定プリ(Sch)
+        /// </summary>
+        /// <returns>KindID</returns>
+        public int GetKind_RECEvtSchAdvschPreTimetNv3()
+        {
+            if (Is_120AndOver(RecType, RecVersion))
+            {
+                return 784;
+            }
+            return 513;
+        }
+        /// <summary>
+        /// 「330、550」「120以上」NVにてスケジュールの定刻録画開始時(Sch)
+        /// </summary>
+        /// <returns>KindID</returns>
+        public int GetKind_RECEvtSchAdvschTimeSchTblStHourNv3()
+        {
+            if (Is_120AndOver(RecType, RecVersion))
+            {
+                return 785;
+            }
+            return 514;
+        }
+        /// <summary>
+        /// 「330、550」「120以上」NVにてスケジュールの定刻録画開始分(Sch)
+        /// </summary>
+        /// <returns>KindID</returns>
+        public int GetKind_RECEvtSchAdvschTimeSchTblStMinNv3()
+        {
+            if (Is_120AndOver(RecType, RecVersion))
+            {
+                return 786;
+            }
+            return 515;
+        }
+        /// <summary>
+        /// 「330、550」「120以上」NVにてスケジュールの定刻録画終了時(Sch)
+        /// </summary>
+        /// <returns>KindID</returns>
+        public int GetKind_RECEvtSchAdvschTimeSchTblEnHourNv3()
+        {
+            if (Is_120AndOver(RecType, RecVersion))
+            {
+                return 787;
+            }
+            return 516;
+        }
+        /// <summary>
+        /// 「330、550」「120以上」NVにてスケジュールの定刻録画終了分(Sch)
+        /// </summary>
+        /// <returns>KindID</returns>
+        public int GetKind_RECEvtSchAdvschTimeSchTblEnMinNv3()
+        {
+            if (Is_120AndOver(RecType, RecVersion))
+            {
+                return 788;
+            }
+            return 517;
+        }
+        /// <summary>
+        /// 「330、550」「120以上」NVにてスケジュールのイベント録画開始時(Sch)
+        /// </summary>
+        /// <returns>KindID</returns>
+        public int GetKind_RECEvtSchAdvschTimeEvtTblStHourNv3()
+        {
+            if (Is_120AndOver(RecType, RecVersion))
+            {
+                return 789;
+            }
+            return 518;
+        }
+        /// <summary>
+        /// 「330、550」「120以上」NVにてスケジュールのイベント録画開始分(Sch)
+        /// </summary>
+        /// <returns>KindID</returns>
+        public int GetKind_RECEvtSchAdvschTimeEvtTblStMinNv3()
+        {
+            if (Is_120AndOver(RecType, RecVersion))
+            {
+                return 790;
+            }
+            return 519;
+        }
+        /// <summary>
+        /// 「330、550」「120以上」NVにてスケジュールのイベント録画終了時(Sch)
+        /// </summary>
+        /// <returns>KindID</returns>
+        public int GetKind_RECEvtSchAdvschTimeEvtTblEnHourNv3()
+        {
+            if (Is_120AndOver(RecType, RecVersion))
+            {
+                return 791;
+            }
+            return 520;
+        }
+        /// <summary>
+        /// 「330、550」「120以上」NVにてスケジュールのイベント録画終了分(Sch)
+        /// </summary>
+        /// <returns>KindID</returns>
+        public int GetKind_RECEvtSchAdvschTimeEvtTblEnMinNv3()
+        {
+            if (Is_120AndOver(RecType, RecVersion))
+            {
+                return 792;
+            }
+            return 521;
+        }
+        /// <summary>
+        /// 「330、550」「120以上」NVにてスケジュールのイベント録画時メール通知(Sch)
+        /// </summary>
+        /// <returns>KindID</returns>
+        public int GetKind_RECEvtSchAdvschTimeEvtTblAlmMailSendNv3()
+        {
+            if (Is_120AndOver(RecType, RecVersion))
+            {
+                return 793;
+            }
+            return 522;
+        }
+        /// <summary>
+        /// 「330、550」「120以上」NVにてスケジュールのイベント録画時アラーム出力(Sch)
+        /// </summary>
+        /// <returns>KindID</returns>
+        public int GetKind_RECEvtSchAdvschTimeEvtTblPANPSendNv3()
+        {
+            if (Is_120AndOver(RecType, RecVersion))
+            {
+                return 794;
+            }
+            return 523;
+        }
+        /// <summary>
+        /// 「330、550」「120以上」NVにてカメラ毎の録画解像度を設定(Sch)
+        /// </summary>
+        /// <param name="recProp">レコーダプロパティ</param>
+        /// <param name="ch">チャンネル番号</param>
+        /// <param name="value">解像度</param>
+        public void SetValue_RECEvtSchAdvRecCamResolveNv3(RecProperties recProp, int ch, int value)
+        {
+            recProp.SetValue(Is_120AndOver(RecType, RecVersion) ? 795 : 524, ch, value);
+        }
+        /// <summary>
+        /// 「330、550」「120以上」NVにてカメラ毎の録画コマ数を設定(Sch)
+        /// </summary>
+        /// <param name="recProp">レコーダプロパティ</param>
+        /// <param name="ch">チャンネル番号</param>
+        /// <param name="value">コマ数</param>
+        public void SetValue_RECEvtSchAdvRecCamRateNv3(RecProperties recProp, int ch, int value)
+        {
+            recProp.SetValue(Is_120AndOver(RecType, RecVersion) ? 796 : 525, ch, value);
+        }
+        /// <summary>
+        /// 「330、550」「120以上」NVにてカメラ毎の録画画質を設定(Sch)
+        /// </summary>
+        /// <param name="recProp">レコーダプロパティ</param>
+        /// <param name="ch">チャンネル番号</param>
+        /// <param name="value">画質</param>
+        public void SetValue_RECEvtSchAdvRecCamQualityNv3(RecProperties recProp, int ch, int value)
+        {
+            recProp.SetValue(Is_120AndOver(RecType, RecVersion) ? 797 : 526, ch, value);
+        }
+        /// <summary>
+        /// 「330、550」「120以上」NVにてカメラ毎の録画音声を設定(Sch)
+        /// </summary>
+        /// <param name="recProp">レコーダプロパティ</param>
+        /// <param name="ch">チャンネル番号</param>
+        /// <param name="value">音声</param>
+        public void SetValue_RECEvtSchAdvRecCamAudioNv3(RecProperties recProp, int ch, int value)
+        {
+            recProp.SetValue(Is_120AndOver(RecType, RecVersion) ? 798 : 527, ch, value);
+        }
+        /// <summary>
+        /// バージョン 1.20 以上か
+        /// </summary>
+        public static bool Is_120AndOver(Define.NvRecType recType, Define.NvRecVersion recVersion)
+        {
+            return recVersion >= Define.NvRecVersion.Nv3V120;
+        }
+        /// <summary>
+        /// バージョン 1.20 か (1.21 is a revision of 1.20 with the same settings)
+        /// </summary>
+        public static bool Is_120Equal(Define.NvRecType recType, Define.NvRecVersion recVersion)
+        {
+            return recVersion == Define.NvRecVersion.Nv3V120 || recVersion == Define.NvRecVersion.Nv3V121;
+        }
+        /// <summary>
+        /// バージョン 1.30 以上か
+        /// </summary>
+        public static bool Is_130AndOver(Define.NvRecType recType, Define.NvRecVersion recVersion)
+        {
+            return recVersion >= Define.NvRecVersion.Nv3V130;
+        }
+        /// <summary>
+        /// バージョン 1.50 以上か
+        /// </summary>
+        public static bool Is_150AndOver(Define.NvRecType recType, Define.NvRecVersion recVersion)
+        {
+            return recVersion >= Define.NvRecVersion.Nv3V150;
+        }
+        /// <summary>
         /// コンボボックス用データ生成処理
         /// </summary>
         /// <param name="comboIdx">項目Index</param>

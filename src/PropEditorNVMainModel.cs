@@ -3,13 +3,8 @@ using System.Windows.Forms;
 
 using Lorvolin.Bus.AdminConsole.dbAccess;
 using Lorvolin.Bus.AdminConsole.AcCommon;
-using Lorvolin.Bus.AdminConsole.AcCustomCtrl;
 using Lorvolin.Bus.AdminConsole.AcDocument;
-using Lorvolin.Bus.AdminConsole.AcDocView;
-using Lorvolin.Bus.AdminConsole.AcEvent;
-using Lorvolin.Bus.AdminConsole.AcMessageDlg;
 using Lorvolin.Bus.AdminConsole.AcFileIO;
-using Lorvolin.Bus.AdminConsole.AcXmlSetting;
 
 namespace Lorvolin.Bus.AdminConsole.PropEditorNV
 {
@@ -78,6 +73,16 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
 		public string GetWord(int wordID)
         {
             return WordCtrl.GetWord(wordID);
+        }
+
+        /// <summary>
+        /// 文言を取得
+        /// </summary>
+        /// <param name="wordID">文言番号</param>
+        /// <returns>文言</returns>
+        public string GetWord(uint wordID)
+        {
+            return WordCtrl.GetWord((int)wordID);
         }
 
         /// <summary>

@@ -1,0 +1,12 @@
+namespace Lorvolin.Bus.AdminConsole.PropEditorNV
+{
+    /// <summary>
+    /// カメラサイトアラームページ
+    /// </summary>
+    public class PageEventSiteAlmView : PageBaseView
+    {
+        public PageEventSiteAlmView()
+        {
+        }
+    }
+}

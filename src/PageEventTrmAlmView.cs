@@ -1,0 +1,12 @@
+namespace Lorvolin.Bus.AdminConsole.PropEditorNV
+{
+    /// <summary>
+    /// ターミナルアラームページ
+    /// </summary>
+    public class PageEventTrmAlmView : PageBaseView
+    {
+        public PageEventTrmAlmView()
+        {
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace Lorvolin.Bus.AdminConsole.PropEditorNV
+{
+    /// <summary>
+    /// モニタ詳細設定ページ
+    /// </summary>
+    public class PageMonitorAdvancedView : PageBaseView
+    {
+        public PageMonitorAdvancedView()
+        {
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace Lorvolin.Bus.AdminConsole.PropEditorNV
+{
+    /// <summary>
+    /// ライブシーケンスページ
+    /// </summary>
+    public class PageMonitorLiveSequenceView : PageBaseView
+    {
+        public PageMonitorLiveSequenceView()
+        {
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace Lorvolin.Bus.AdminConsole.PropEditorNV
+{
+    /// <summary>
+    /// メインモニタページ
+    /// </summary>
+    public class PageMonitorMainMonitorView : PageBaseView
+    {
+        public PageMonitorMainMonitorView()
+        {
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace Lorvolin.Bus.AdminConsole.PropEditorNV
+{
+    /// <summary>
+    /// サブモニタページ
+    /// </summary>
+    public class PageMonitorSubMonitorView : PageBaseView
+    {
+        public PageMonitorSubMonitorView()
+        {
+        }
+    }
+}

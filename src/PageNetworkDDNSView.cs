@@ -1,0 +1,12 @@
+namespace Lorvolin.Bus.AdminConsole.PropEditorNV
+{
+    /// <summary>
+    /// DDNSページ
+    /// </summary>
+    public class PageNetworkDDNSView : PageBaseView
+    {
+        public PageNetworkDDNSView()
+        {
+        }
+    }
+}

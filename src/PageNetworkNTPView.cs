@@ -1,0 +1,12 @@
+namespace Lorvolin.Bus.AdminConsole.PropEditorNV
+{
+    /// <summary>
+    /// NTPページ
+    /// </summary>
+    public class PageNetworkNTPView : PageBaseView
+    {
+        public PageNetworkNTPView()
+        {
+        }
+    }
+}

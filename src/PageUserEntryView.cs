@@ -1,0 +1,12 @@
+namespace Lorvolin.Bus.AdminConsole.PropEditorNV
+{
+    /// <summary>
+    /// ユーザー登録ページ
+    /// </summary>
+    public class PageUserEntryView : PageBaseView
+    {
+        public PageUserEntryView()
+        {
+        }
+    }
+}
