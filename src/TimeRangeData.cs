@@ -1,15 +1,23 @@
-using System;
-
 namespace Lorvolin.Bus.AdminConsole.PropEditorNV
 {
-    /// <summary>時の選択肢のインデックス</summary>
+    /// <summary>
+    /// 時の選択肢のインデックス: the position in an hour combo box, which lists 0 to 24 (24 = 24:00,
+    /// the end of a day). It equals the stored hour.
+    /// </summary>
     public enum HourIndex
     {
+        First = 0,
+        Last = 24,
     }
 
-    /// <summary>分の選択肢のインデックス</summary>
+    /// <summary>
+    /// 分の選択肢のインデックス: the position in a minute combo box, which lists 0 to 59 in steps of
+    /// one minute. It equals the stored minute.
+    /// </summary>
     public enum MinuteIndex
     {
+        First = 0,
+        Last = 59,
     }
 
     /// <summary>
@@ -30,24 +38,28 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
         /// <summary>終了時刻</summary>
         public TimeData EdTime = new TimeData();
 
+        /// <summary>設定値の時 → 時のインデックス</summary>
         public static HourIndex ToHourIndex(int hour)
         {
-            throw new NotImplementedException();
+            return (HourIndex)hour;
         }
 
+        /// <summary>設定値の分 → 分のインデックス</summary>
         public static MinuteIndex ToMinuteIndex(int minute)
         {
-            throw new NotImplementedException();
+            return (MinuteIndex)minute;
         }
 
+        /// <summary>時のインデックス → 設定値の時</summary>
         public static int ToIntHour(HourIndex index)
         {
-            throw new NotImplementedException();
+            return (int)index;
         }
 
+        /// <summary>分のインデックス → 設定値の分</summary>
         public static int ToIntMinute(MinuteIndex index)
         {
-            throw new NotImplementedException();
+            return (int)index;
         }
     }
 }
