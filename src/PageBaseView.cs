@@ -32,6 +32,8 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
         private const int LabelWidth = 240;
         /// <summary>行の間隔</summary>
         private const int RowSpace = 8;
+        /// <summary>配列の要素の行の高さ</summary>
+        private const int ElementLineHeight = 28;
 
         #endregion
 
@@ -107,35 +109,49 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
         private Control CreateField(PageDataDS.PageDataDTRow row, List<Control> inputs)
         {
             object value = row.Value;
-            if (!(value is IEnumerable) || value is string)
+            if (!(value is IEnumerable) || value is string || value is byte[])
             {
                 Control single = CreateInput(row, value, 200);
                 inputs.Add(single);
                 return single;
             }
 
-            FlowLayoutPanel panel = new FlowLayoutPanel();
-            panel.AutoSize = true;
-            panel.MaximumSize = new Size(Math.Max(ClientSize.Width - LabelWidth - 30, 480), 0);
+            // Placed here, line by line, so that the panel's height is known for the row below.
+            Panel panel = new Panel();
+            panel.Width = Math.Max(ClientSize.Width - LabelWidth - 30, 480);
             Array table = value as Array;
             int columns = (table != null && table.Rank == 2) ? table.GetLength(1) : 0;
             int index = 0;
+            int x = 0;
+            int y = 0;
             foreach (object element in (IEnumerable)value)
             {
                 Label number = new Label();
-                number.AutoSize = true;
-                number.Margin = new Padding(6, 6, 0, 0);
                 number.Text = (columns > 0) ? string.Format("{0}-{1}", index / columns + 1, index % columns + 1) : (index + 1).ToString();
+                number.Size = new Size(number.PreferredWidth + 2, 20);
                 Control input = CreateInput(row, element, 90);
+                if (input is CheckBox)
+                {
+                    input.Size = input.PreferredSize;
+                }
                 inputs.Add(input);
+                if (x > 0 && x + number.Width + input.Width > panel.Width)
+                {
+                    x = 0;
+                    y += ElementLineHeight;
+                }
+                number.Location = new Point(x, y + 3);
+                input.Location = new Point(x + number.Width, y);
                 panel.Controls.Add(number);
                 panel.Controls.Add(input);
+                x += number.Width + input.Width + RowSpace;
                 if (columns > 0 && index % columns == columns - 1)
                 {
-                    panel.SetFlowBreak(input, true);
+                    x = panel.Width;
                 }
                 index++;
             }
+            panel.Height = y + ElementLineHeight;
             return panel;
         }
 
@@ -222,7 +238,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
         private static bool ReadValue(object original, List<Control> inputs, out object value)
         {
             value = null;
-            if (!(original is IEnumerable) || original is string)
+            if (!(original is IEnumerable) || original is string || original is byte[])
             {
                 return ReadElement(original, inputs[0], out value);
             }

@@ -7,6 +7,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
     {
         public PageMonitorAdvancedView()
         {
+            LabelWordIds.Add(883, 5200883);  // カメラタイトル表示
         }
     }
 }

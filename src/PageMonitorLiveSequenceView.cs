@@ -7,6 +7,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
     {
         public PageMonitorLiveSequenceView()
         {
+            LabelWordIds.Add(881, 5200881);  // シーケンス切替時間
         }
     }
 }

@@ -7,6 +7,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
     {
         public PageMonitorSubMonitorView()
         {
+            LabelWordIds.Add(882, 5200882);  // サブモニター出力
         }
     }
 }

@@ -7,6 +7,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
     {
         public PageNetworkDDNSView()
         {
+            LabelWordIds.Add(276, 5200276);  // DDNSサーバー
         }
     }
 }

@@ -609,6 +609,12 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                         if (tmpNum == 0) { recProp.SetValue(687, false); }
                         else { recProp.SetValue(687, true); }
                         break;
+
+                    //本体IPアドレス・モニター
+                    case 880: recProp.SetValues(651, new object[] { (byte[])row.Value }); break;
+                    case 881: recProp.SetValue(881, (int)row.Value); break;
+                    case 882: recProp.SetValue(882, (bool)row.Value); break;
+                    case 883: recProp.SetValue(883, (bool)row.Value); break;
                 }
             }
 
