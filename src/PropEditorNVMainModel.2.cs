@@ -611,7 +611,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                         break;
 
                     //本体IPアドレス・モニター
-                    case 880: recProp.SetValues(651, new object[] { (byte[])row.Value }); break;
+                    case 880: recProp.SetValue(651, (byte[])row.Value); break;
                     case 881: recProp.SetValue(881, (int)row.Value); break;
                     case 882: recProp.SetValue(882, (bool)row.Value); break;
                     case 883: recProp.SetValue(883, (bool)row.Value); break;

@@ -203,6 +203,7 @@ namespace Lorvolin.Bus.AdminConsole.AcDocument
         public void SetValue(int kind, int value) { Write(kind, value); }
         public void SetValue(int kind, bool value) { Write(kind, value); }
         public void SetValue(int kind, string value) { Write(kind, value); }
+        public void SetValue(int kind, byte[] value) { Write(kind, value); }
         public void SetValue(int kind, int i0, int value) { Write(kind, value, i0); }
         public void SetValue(int kind, int i0, bool value) { Write(kind, value, i0); }
         public void SetValue(int kind, int i0, string value) { Write(kind, value, i0); }
