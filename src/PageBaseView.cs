@@ -87,6 +87,12 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
 
                 Controls.Add(label);
                 Controls.Add(field);
+                if (field is FlowLayoutPanel)
+                {
+                    // Mono sizes an auto-sized flow panel as one line: give it the height of its
+                    // wrapped lines, in the page's font.
+                    field.Size = field.GetPreferredSize(field.MaximumSize);
+                }
                 top += Math.Max(field.Height, label.Height) + RowSpace;
             }
             ResumeLayout();
@@ -128,11 +134,16 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                 number.Text = (columns > 0) ? string.Format("{0}-{1}", index / columns + 1, index % columns + 1) : (index + 1).ToString();
                 Control input = CreateInput(row, element, 90);
                 inputs.Add(input);
-                panel.Controls.Add(number);
-                panel.Controls.Add(input);
+                FlowLayoutPanel cell = new FlowLayoutPanel();       // keeps the number beside its input
+                cell.AutoSize = true;
+                cell.WrapContents = false;
+                cell.Margin = Padding.Empty;
+                cell.Controls.Add(number);
+                cell.Controls.Add(input);
+                panel.Controls.Add(cell);
                 if (columns > 0 && index % columns == columns - 1)
                 {
-                    panel.SetFlowBreak(input, true);
+                    panel.SetFlowBreak(cell, true);
                 }
                 index++;
             }

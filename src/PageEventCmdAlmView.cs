@@ -7,6 +7,11 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
     {
         public PageEventCmdAlmView()
         {
+            LabelWordIds.Add(149, 5100010);     // アラーム
+            LabelWordIds.Add(150, 5100011);     // 記録把握
+            LabelWordIds.Add(153, 5100012);     // 対応カメラ (0 なし / 99 全て / カメラ)
+            LabelWordIds.Add(154, 5100013);     // プリセット
+            LabelWordIds.Add(155, 5100014);     // 警報端子No.
         }
     }
 }

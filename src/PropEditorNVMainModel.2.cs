@@ -248,6 +248,17 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                             alrmOutNos[i] = ((int[])row.Value)[i];
                         }
                         break;
+                    // The Setup tab's per-channel face settings (alarm output, best shot, Uni-S),
+                    // each kept only when the controller's check of the channel's camera passes.
+                    case 156:
+                    case 157:
+                    case 158:
+                        flgs = (bool[])row.Value;
+                        for (int i = 0; i < Define.RecCamNum; i++)
+                        {
+                            recProp.SetValue(870 + itemId - 156, i, flgs[i]);
+                        }
+                        break;
                     //発報顔認証アラーム
                     case 159:
                      // Only the alarm-mode row turns on the face-camera conversion. The mode
@@ -256,6 +267,15 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                      setEventData_Fce = true;
                      recProp.SetValue(GetKind_RECEvtFaceAlmAlmModeNv3(), (int)row.Value); break;
                     case 160: recProp.SetValue(GetKind_RECEvtFaceAlmLogWriteNv3(), (int)row.Value); break;
+                    // The entry/exit test camera that the face-camera conversion reads from 1.30 on.
+                    case 161: recProp.SetValue(841, (int)row.Value); break;
+                    case 162:
+                        flgs = (bool[])row.Value;
+                        for (int i = 0; i < Define.RecFaceNum; i++)
+                        {
+                            recProp.SetValue(847, i, flgs[i]);
+                        }
+                        break;
                     case 163:   //入力端子選択
                         fcamUseFlgs = new bool[Define.RecFaceNum];
                         // The new array is replaced at once by the row's own array. The row must
