@@ -984,6 +984,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                 recProp.SetValue(492, i, regData.UserName);
                 recProp.SetValue(493, i, regData.Password);
                 recProp.SetValue(491, i, regData.PortNo);
+                recProp.SetValue(494, i, regData.RtspPortNo);
 
                 //機種が変わった場合は、カメラ設定を初期値で上書きする
                 if (csvGet)

@@ -21,6 +21,8 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
         public string Password { get; set; }
         /// <summary>HTTPポート番号</summary>
         public int PortNo { get; set; }
+        /// <summary>RTSPポート番号</summary>
+        public int RtspPortNo { get; set; }
         /// <summary>解像度</summary>
         public int Resolution { get; set; }
         /// <summary>コマ数</summary>
