@@ -68,6 +68,23 @@ namespace PropEditorNV.Tests
         }
 
         [Fact]
+        public void AdministratorIsUserOneAndTheOtherNamedUsersAreTheUserList()
+        {
+            using (var controller = new TestController())
+            {
+                RecProperties recProp = controller.RecProp;
+                Assert.Equal(new[] { string.Empty, string.Empty }, controller.Model.UserAdminGet(recProp));
+                controller.Model.UserAdminSet(recProp, new List<string> { "admin", "secret" });
+                Assert.Equal(new[] { "admin", "secret" }, controller.Model.UserAdminGet(recProp));
+                Assert.Equal("admin", ((PageDataDS.PageDataDTRow)controller.Model.GetPageData_PageUserAdminSetupView(recProp).PageDataDT.Rows[0]).Value);
+
+                recProp.SetValue(623, "user2");
+                recProp.SetValue(627, 1, "user5");
+                Assert.Equal(new[] { "user2", "user5" }, controller.Model.UserListCreate(recProp));
+            }
+        }
+
+        [Fact]
         public void SaveDialogOffersAndAcceptsTheSetupFileName()
         {
             string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
