@@ -676,6 +676,15 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
             return 523;
         }
         /// <summary>
+        /// 「330、550」「120以上」NVにてカメラ毎の録画設定(Sch)
+        /// </summary>
+        /// <param name="item">0: 解像度, 1: コマ数, 2: 画質, 3: 音声</param>
+        /// <returns>KindID</returns>
+        private int GetKind_RECEvtSchAdvRecCamNv3(int item)
+        {
+            return (Is_120AndOver(RecType, RecVersion) ? 795 : 524) + item;
+        }
+        /// <summary>
         /// 「330、550」「120以上」NVにてカメラ毎の録画解像度を設定(Sch)
         /// </summary>
         /// <param name="recProp">レコーダプロパティ</param>
@@ -683,7 +692,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
         /// <param name="value">解像度</param>
         public void SetValue_RECEvtSchAdvRecCamResolveNv3(RecProperties recProp, int ch, int value)
         {
-            recProp.SetValue(Is_120AndOver(RecType, RecVersion) ? 795 : 524, ch, value);
+            recProp.SetValue(GetKind_RECEvtSchAdvRecCamNv3(0), ch, value);
         }
         /// <summary>
         /// 「330、550」「120以上」NVにてカメラ毎の録画コマ数を設定(Sch)
@@ -693,7 +702,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
         /// <param name="value">コマ数</param>
         public void SetValue_RECEvtSchAdvRecCamRateNv3(RecProperties recProp, int ch, int value)
         {
-            recProp.SetValue(Is_120AndOver(RecType, RecVersion) ? 796 : 525, ch, value);
+            recProp.SetValue(GetKind_RECEvtSchAdvRecCamNv3(1), ch, value);
         }
         /// <summary>
         /// 「330、550」「120以上」NVにてカメラ毎の録画画質を設定(Sch)
@@ -703,7 +712,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
         /// <param name="value">画質</param>
         public void SetValue_RECEvtSchAdvRecCamQualityNv3(RecProperties recProp, int ch, int value)
         {
-            recProp.SetValue(Is_120AndOver(RecType, RecVersion) ? 797 : 526, ch, value);
+            recProp.SetValue(GetKind_RECEvtSchAdvRecCamNv3(2), ch, value);
         }
         /// <summary>
         /// 「330、550」「120以上」NVにてカメラ毎の録画音声を設定(Sch)
@@ -713,7 +722,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
         /// <param name="value">音声</param>
         public void SetValue_RECEvtSchAdvRecCamAudioNv3(RecProperties recProp, int ch, int value)
         {
-            recProp.SetValue(Is_120AndOver(RecType, RecVersion) ? 798 : 527, ch, value);
+            recProp.SetValue(GetKind_RECEvtSchAdvRecCamNv3(3), ch, value);
         }
         /// <summary>
         /// バージョン 1.20 以上か

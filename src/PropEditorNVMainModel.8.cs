@@ -173,7 +173,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
         private int GetRecCamValue(RecProperties recProp, int ch, int item)
         {
             int value = 0;
-            recProp.GetValue((Is_120AndOver(RecType, RecVersion) ? 795 : 524) + item, ch, ref value);
+            recProp.GetValue(GetKind_RECEvtSchAdvRecCamNv3(item), ch, ref value);
             return value;
         }
 
