@@ -1968,9 +1968,12 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                         {
                             // Reloading after the save makes the baseline equal to what was
                             // written, so a later close does not ask about changes already saved.
-                            // If Save As was declined, nothing is written.
+                            // If Save As was declined, nothing is written. The current menu page is
+                            // rebuilt, as after New, so that it shows what was saved.
                             SaveBinFile(OutPutBinPath);
                             LoadBinFile(OutPutBinPath);
+
+                            MakeOneMenuPage(_currentMenuIndex);
                         }
                         
                         break;

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 
 using Lorvolin.Bus.AdminConsole.AcCommon;
 using Lorvolin.Bus.AdminConsole.AcDocument;
+using Lorvolin.Bus.AdminConsole.AcFileIO;
 using Lorvolin.Bus.AdminConsole.AcForms;
 using Lorvolin.Bus.AdminConsole.PropEditorNV;
 using Xunit;
@@ -82,6 +83,32 @@ namespace PropEditorNV.Tests
                 recProp.SetValue(627, 1, "user5");
                 Assert.Equal(new[] { "user2", "user5" }, controller.Model.UserListCreate(recProp));
             }
+        }
+
+        [Fact]
+        public void AdministratorRegisteredOnSaveSurvivesTheAdministratorTabsCommit()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".bin");
+            using (var controller = new TestController())
+            {
+                controller.Show();
+                controller.ClickMenu(6);
+                controller.SelectTab(2);
+                // What the save does once its dialogs are answered: the registration's store, the
+                // file written and read back, the menu's page rebuilt.
+                controller.Model.UserAdminSet(controller.RecProp, new List<string> { "boss", "pw12" });
+                foreach (string step in new[] { "SaveBinFile", "LoadBinFile" })
+                {
+                    typeof(PropEditorNVMainController).GetMethod(step, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(controller, new object[] { file });
+                }
+                controller.Show(6);
+                controller.SelectTab(2);
+                controller.SelectTab(0);
+
+                Assert.Equal(new[] { "boss", "pw12" }, controller.Model.UserAdminGet(controller.RecProp));
+                Assert.False(new DataFileCtrlNv().IsChangeItem(controller.RecProp, controller.RecPropOrigin));
+            }
+            File.Delete(file);
         }
 
         [Fact]

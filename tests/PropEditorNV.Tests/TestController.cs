@@ -32,10 +32,10 @@ namespace PropEditorNV.Tests
         public string ModelName { get { return GetModelName(); } }
         public string VersionName { get { return GetVersionName(); } }
 
-        /// <summary>Shows the window without blocking, on the first menu's first tab.</summary>
-        public void Show()
+        /// <summary>Shows the window without blocking, on a menu's (the first's) first tab.</summary>
+        public void Show(int menuIndex = 0)
         {
-            MakeOneMenuPage(0);
+            MakeOneMenuPage(menuIndex);
             _recorderSetMainView.Show();
             Application.DoEvents();
         }
