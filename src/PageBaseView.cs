@@ -17,7 +17,8 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
     /// the row's item, then a combo box where SelectedRange is set, a check box for a bool, a text
     /// box (limited by TextProp) for an int, a string or an address, and one such control per
     /// element for an array or a list. GetPageData returns the rows with the edited values, each of
-    /// the type it came with. A plain page only names its rows' labels in LabelWordIds.
+    /// the type it came with, and refuses a number outside the row's ValueRange and a text that its
+    /// TextProp does not allow. A plain page only names its rows' labels in LabelWordIds.
     /// </summary>
     public class PageBaseView : UserControl
     {
@@ -41,7 +42,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
         public event PageBaseViewEventHandler PageBaseViewEvent;
 
         /// <summary>GetPageData のエラー文言 (empty: the controller's generic message)</summary>
-        public string ErrMessage_GetPageData { get; protected set; } = string.Empty;
+        public string ErrMessage_GetPageData { get; } = string.Empty;
 
         /// <summary>項目ラベルの文言ID (item ID → word ID)</summary>
         protected Dictionary<int, int> LabelWordIds { get; } = new Dictionary<int, int>();
@@ -205,10 +206,9 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
         /// 入力値を取得する: the rows with the values as they are edited now.
         /// </summary>
         /// <param name="pageData">入力値 (a new data set)</param>
-        /// <returns>false when a text is not a value of its row; ErrMessage_GetPageData then names it</returns>
+        /// <returns>false when a text is not a value of its row (the focus is then on it)</returns>
         public virtual bool GetPageData(ref PageDataDS pageData)
         {
-            ErrMessage_GetPageData = string.Empty;
             pageData = new PageDataDS();
             if (PageData == null)
             {
@@ -218,10 +218,8 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
             foreach (PageDataDS.PageDataDTRow row in PageData.PageDataDT.Rows)
             {
                 object value;
-                if (!ReadValue(row.Value, _itemControls[row.ItemID], out value))
+                if (!ReadValue(row, _itemControls[row.ItemID], out value))
                 {
-                    ErrMessage_GetPageData = GetLabelText(row.ItemID);
-                    SetFocus(row.ItemID);
                     return false;
                 }
                 PageDataDS.PageDataDTRow newRow = pageData.PageDataDT.NewPageDataDTRow();
@@ -233,14 +231,20 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
         }
 
         /// <summary>
-        /// 入力値: of the same type as the row's value
+        /// 入力値: of the same type as the row's value; the focus goes to a text that is not a value
         /// </summary>
-        private static bool ReadValue(object original, List<Control> inputs, out object value)
+        private bool ReadValue(PageDataDS.PageDataDTRow row, List<Control> inputs, out object value)
         {
             value = null;
+            object original = row.Value;
             if (!(original is IEnumerable) || original is string || original is byte[])
             {
-                return ReadElement(original, inputs[0], out value);
+                if (!ReadElement(row, original, inputs[0], out value))
+                {
+                    FocusInput(inputs[0]);
+                    return false;
+                }
+                return true;
             }
 
             List<object> elements = ((IEnumerable)original).Cast<object>().ToList();
@@ -249,8 +253,9 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
             for (int i = 0; i < elements.Count; i++)
             {
                 object element;
-                if (!ReadElement(elements[i], inputs[i], out element))
+                if (!ReadElement(row, elements[i], inputs[i], out element))
                 {
+                    FocusInput(inputs[i]);
                     return false;
                 }
                 if (table == null)
@@ -271,9 +276,10 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
         }
 
         /// <summary>
-        /// 入力値 of one control
+        /// 入力値 of one control: a number within the row's ValueRange, a text (but an empty one, which
+        /// the model judges) that the row's TextProp allows
         /// </summary>
-        private static bool ReadElement(object original, Control input, out object value)
+        private static bool ReadElement(PageDataDS.PageDataDTRow row, object original, Control input, out object value)
         {
             value = original;
             ComboBox combo = input as ComboBox;
@@ -296,6 +302,10 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
             {
                 int number;
                 if (!int.TryParse(text, NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture, out number))
+                {
+                    return false;
+                }
+                if (row.ValueRange != null && (number < row.ValueRange[0] || number > row.ValueRange[1]))
                 {
                     return false;
                 }
@@ -322,7 +332,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                 return true;
             }
             value = input.Text;
-            return true;
+            return input.Text.Length == 0 || row.TextProp == null || row.TextProp.Check(input.Text) == 0;
         }
 
         #endregion
@@ -337,7 +347,20 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
             List<Control> inputs;
             if (_itemControls.TryGetValue(itemId, out inputs) && inputs.Count > 0)
             {
-                inputs[0].Focus();
+                FocusInput(inputs[0]);
+            }
+        }
+
+        /// <summary>
+        /// 入力コントロールにフォーカスを移す: as the form's ActiveControl, which the form gives the
+        /// focus back to when the controller's message box closes
+        /// </summary>
+        private void FocusInput(Control input)
+        {
+            Form form = FindForm();
+            if (form != null)
+            {
+                form.ActiveControl = input;
             }
         }
 

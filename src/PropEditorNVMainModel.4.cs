@@ -3,8 +3,8 @@ using Lorvolin.Bus.AdminConsole.AcDocument;
 namespace Lorvolin.Bus.AdminConsole.PropEditorNV
 {
     /// <summary>
-    /// PropEditorNVのModelクラス: the data builders of the Time tabs, and the row helper that every
-    /// builder uses.
+    /// PropEditorNVのModelクラス: the data builders of the Time tabs, and the row helpers that the
+    /// builders use.
     /// </summary>
     public partial class PropEditorNVMainModel
     {
@@ -20,6 +20,19 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
             row.ItemID = itemId;
             pageDataDS.PageDataDT.Rows.Add(row);
             return row;
+        }
+
+        /// <summary>
+        /// 数値の範囲用データ生成処理: the kind's min and max, for the page's check of a number row
+        /// </summary>
+        /// <param name="_iProp">項目Index</param>
+        /// <param name="row">データテーブルのROW情報</param>
+        /// <param name="recProp">レコーダプロパティ</param>
+        private void MakeValueRange(int _iProp, PageDataDS.PageDataDTRow row, RecProperties recProp)
+        {
+            int[] range = null;
+            recProp.GetValueRange(_iProp, ref range);
+            row.ValueRange = range;
         }
 
         /// <summary>

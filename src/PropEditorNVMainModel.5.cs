@@ -171,11 +171,13 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
             PageDataDS pageDataDS = new PageDataDS();
             MakeComboData(GetKind_RECEvtEvntCommRecModeNv3(), AddPageDataRow(pageDataDS, 166), recProp, false);
             MakeComboData(GetKind_RECEvtEvntCommAlmHoldNv3(), AddPageDataRow(pageDataDS, 168), recProp, false);
-            MakeTextData(GetKind_RECEvtEvntCommSiteAlmPortNv3(), AddPageDataRow(pageDataDS, 169), recProp, false);  // カメラ号機番号
+            PageDataDS.PageDataDTRow row = AddPageDataRow(pageDataDS, 169);     // カメラ号機番号
+            MakeTextData(GetKind_RECEvtEvntCommSiteAlmPortNv3(), row, recProp, false);
+            MakeValueRange(GetKind_RECEvtEvntCommSiteAlmPortNv3(), row, recProp);
 
             MakeComboData(566, AddPageDataRow(pageDataDS, 171), recProp, false);
             MakeComboData(567, AddPageDataRow(pageDataDS, 172), recProp, false);
-            PageDataDS.PageDataDTRow row = AddPageDataRow(pageDataDS, 175);     // フォルダ名 (one a camera)
+            row = AddPageDataRow(pageDataDS, 175);                              // フォルダ名 (one a camera)
             MakeTextProp(568, row, recProp);
             List<string> folders = new List<string>();
             for (int i = 0; i < Define.RecCamNum; i++)

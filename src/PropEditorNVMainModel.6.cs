@@ -70,7 +70,9 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
             MakeByteArray(651, AddPageDataRow(pageDataDS, 880), recProp);           // 本体IPアドレス
             MakeComboData(652, AddPageDataRow(pageDataDS, 275), recProp, false);    // DHCP (bool kind as 0/1)
             MakeComboData(653, AddPageDataRow(pageDataDS, 277), recProp, false);    // UPnP
-            MakeTextData(654, AddPageDataRow(pageDataDS, 278), recProp, false);     // HTTPポート
+            PageDataDS.PageDataDTRow row = AddPageDataRow(pageDataDS, 278);          // HTTPポート
+            MakeTextData(654, row, recProp, false);
+            MakeValueRange(654, row, recProp);
             MakeComboData(655, AddPageDataRow(pageDataDS, 280), recProp, false);    // リモートアクセス
             return pageDataDS;
         }
@@ -107,7 +109,9 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
             {
                 MakeCheckBoxData(kinds[i], AddPageDataRow(pageDataDS, 195 + i), recProp, true);
             }
-            MakeTextData(837, AddPageDataRow(pageDataDS, 202), recProp, false);     // SMTPポート
+            PageDataDS.PageDataDTRow row = AddPageDataRow(pageDataDS, 202);         // SMTPポート
+            MakeTextData(837, row, recProp, false);
+            MakeValueRange(837, row, recProp);
             MakeComboData(838, AddPageDataRow(pageDataDS, 203), recProp, false);    // 認証方式
             return pageDataDS;
         }
@@ -147,8 +151,12 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
             row = AddPageDataRow(pageDataDS, 304);                                  // ポート
             row.Value = ports;
             MakeTextProp(671, row, recProp);
-            AddPageDataRow(pageDataDS, 305).Value = users;                          // ユーザー
-            AddPageDataRow(pageDataDS, 306).Value = passes;                         // パスワード
+            row = AddPageDataRow(pageDataDS, 305);                                  // ユーザー
+            row.Value = users;
+            MakeValueRange(673, row, recProp);
+            row = AddPageDataRow(pageDataDS, 306);                                  // パスワード
+            row.Value = passes;
+            MakeValueRange(674, row, recProp);
             return pageDataDS;
         }
 
@@ -165,7 +173,9 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
             MakeTextData(666, row, recProp, true, 0);
             MakeTextProp(666, row, recProp);
             MakeComboData(668, AddPageDataRow(pageDataDS, 315), recProp, false, false, 0);  // 同期間隔
-            MakeTextData(669, AddPageDataRow(pageDataDS, 316), recProp, false, 0);          // ポート
+            row = AddPageDataRow(pageDataDS, 316);                                  // ポート
+            MakeTextData(669, row, recProp, false, 0);
+            MakeValueRange(669, row, recProp);
             return pageDataDS;
         }
 
@@ -182,9 +192,13 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
             MakeComboData(604, AddPageDataRow(pageDataDS, 224), recProp, false);    // 自動ログイン
             MakeComboData(612, AddPageDataRow(pageDataDS, 227), recProp, false);    // 自動ログアウト
             MakeComboData(616, AddPageDataRow(pageDataDS, 229), recProp, false);    // 自動ログイン時のレベル
-            MakeTextData(619, AddPageDataRow(pageDataDS, 232), recProp, false);     // ロックまでの失敗回数
-            MakeTextData(620, AddPageDataRow(pageDataDS, 234), recProp, false);     // ロック時間
-            MakeTextData(621, AddPageDataRow(pageDataDS, 238), recProp, false);     // パスワード有効期間
+            int[,] numbers = { { 619, 232 }, { 620, 234 }, { 621, 238 } };           // ロックまでの失敗回数, ロック時間, パスワード有効期間
+            for (int i = 0; i < numbers.GetLength(0); i++)
+            {
+                PageDataDS.PageDataDTRow row = AddPageDataRow(pageDataDS, numbers[i, 1]);
+                MakeTextData(numbers[i, 0], row, recProp, false);
+                MakeValueRange(numbers[i, 0], row, recProp);
+            }
             MakeComboData(630, AddPageDataRow(pageDataDS, 253), recProp, false);    // 複数ログイン
             MakeComboData(631, AddPageDataRow(pageDataDS, 254), recProp, false);    // ログイン履歴
             MakeComboData(633, AddPageDataRow(pageDataDS, 265), recProp, false);    // コメント表示 (bool kind as 0/1)
@@ -228,7 +242,9 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                 MakeTextData(627, row, recProp, true, i);
                 MakeTextProp(627, row, recProp);
                 MakeComboData(628, AddPageDataRow(pageDataDS, 241 + i * 3), recProp, false, false, i);
-                MakeTextData(629, AddPageDataRow(pageDataDS, 242 + i * 3), recProp, false, i);
+                row = AddPageDataRow(pageDataDS, 242 + i * 3);
+                MakeTextData(629, row, recProp, false, i);
+                MakeValueRange(629, row, recProp);
             }
             for (int i = 0; i < 8; i++)                                             // ニックネーム1-8
             {
@@ -267,11 +283,15 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
         public PageDataDS GetPageData_PageSystemManageView(RecProperties recProp)
         {
             PageDataDS pageDataDS = new PageDataDS();
-            MakeTextData(682, AddPageDataRow(pageDataDS, 320), recProp, false);     // 自動削除（日）
+            PageDataDS.PageDataDTRow row = AddPageDataRow(pageDataDS, 320);         // 自動削除（日）
+            MakeTextData(682, row, recProp, false);
+            MakeValueRange(682, row, recProp);
             MakeComboData(681, AddPageDataRow(pageDataDS, 321), recProp, false);    // HDDフル時の動作
             MakeComboData(683, AddPageDataRow(pageDataDS, 322), recProp, false);    // 起動時HDDチェック
             MakeComboData(684, AddPageDataRow(pageDataDS, 323), recProp, false);    // 自動再起動
-            MakeTextData(685, AddPageDataRow(pageDataDS, 324), recProp, false);     // 自動再起動時刻
+            row = AddPageDataRow(pageDataDS, 324);                                  // 自動再起動時刻
+            MakeTextData(685, row, recProp, false);
+            MakeValueRange(685, row, recProp);
             MakeComboData(687, AddPageDataRow(pageDataDS, 325), recProp, false);    // 保守ログ (bool kind as 0/1)
             return pageDataDS;
         }

@@ -32,6 +32,7 @@ namespace Lorvolin.Bus.AdminConsole.AcDocument
                 Columns.Add("Value", typeof(object));
                 Columns.Add("SelectedRange", typeof(object));
                 Columns.Add("TextProp", typeof(object));
+                Columns.Add("ValueRange", typeof(object));
             }
 
             /// <summary>
@@ -88,6 +89,13 @@ namespace Lorvolin.Bus.AdminConsole.AcDocument
             {
                 get { return this["TextProp"] as TextProperty; }
                 set { this["TextProp"] = (object)value ?? DBNull.Value; }
+            }
+
+            /// <summary>数値の範囲 (min, max; null: none)</summary>
+            public int[] ValueRange
+            {
+                get { return this["ValueRange"] as int[]; }
+                set { this["ValueRange"] = (object)value ?? DBNull.Value; }
             }
         }
     }

@@ -308,6 +308,21 @@ namespace Lorvolin.Bus.AdminConsole.AcDocument
         }
 
         /// <summary>
+        /// 数値の範囲を取得
+        /// </summary>
+        /// <returns>0: 正常 / 1: 数値の種別でない</returns>
+        public int GetValueRange(int kind, ref int[] range)
+        {
+            KindInfo info = _kindTable[kind];
+            if (info.Type != "int")
+            {
+                return 1;
+            }
+            range = new[] { info.Min, info.Max };
+            return 0;
+        }
+
+        /// <summary>
         /// 本体IPアドレスを取得 ("192.168.0.250")
         /// </summary>
         public string GetIpAddr()

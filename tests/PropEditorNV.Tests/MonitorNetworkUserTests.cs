@@ -235,6 +235,26 @@ namespace PropEditorNV.Tests
         }
 
         [Fact]
+        public void PageRefusesANumberOutOfItsRangeAndATextOutOfItsClass()
+        {
+            using (var controller = new TestController())
+            {
+                var page = new PageNetworkNTPView();
+                page.SetPageData(controller.Model.GetPageData_PageNetworkNTPView(controller.RecProp));
+                List<TextBox> texts = TextBoxes(page);
+                PageDataDS edited = null;
+                texts[2].Text = "0";
+                Assert.False(page.GetPageData(ref edited));
+                texts[2].Text = "65535";
+                texts[0].Text = "bad host!";
+                Assert.False(page.GetPageData(ref edited));
+                texts[0].Text = "ntp.example.org";
+                Assert.True(page.GetPageData(ref edited));
+                Assert.Equal(65535, Row(edited, 316).Value);
+            }
+        }
+
+        [Fact]
         public void AdminPageRefusesAMismatchedConfirmationAndReturnsNoConfirmationRow()
         {
             using (var controller = new TestController())
