@@ -18,7 +18,8 @@ namespace Lorvolin.Bus.AdminConsole.AcCommon
 
         /// <summary>
         /// 機種バージョン. Numbered from 0 in firmware order; the value is id_version in the database
-        /// tables. The two Latest members are aliases that CreateController maps to Nv3V230.
+        /// tables. The two Latest members are aliases that CreateController maps to Nv3V230. The
+        /// NV250 names Nv2V102 ... Nv2V230 share the values of their Nv3V counterparts.
         /// </summary>
         public enum NvRecVersion
         {
@@ -40,6 +41,22 @@ namespace Lorvolin.Bus.AdminConsole.AcCommon
             Nv3V230,
             Nv3VLatest,
             Nv2VLatest,
+            Nv2V102 = Nv3V102,
+            Nv2V103 = Nv3V103,
+            Nv2V110 = Nv3V110,
+            Nv2V120 = Nv3V120,
+            Nv2V121 = Nv3V121,
+            Nv2V130 = Nv3V130,
+            Nv2V140 = Nv3V140,
+            Nv2V150 = Nv3V150,
+            Nv2V160 = Nv3V160,
+            Nv2V170 = Nv3V170,
+            Nv2V180 = Nv3V180,
+            Nv2V190 = Nv3V190,
+            Nv2V200 = Nv3V200,
+            Nv2V210 = Nv3V210,
+            Nv2V220 = Nv3V220,
+            Nv2V230 = Nv3V230,
         }
 
         /// <summary>

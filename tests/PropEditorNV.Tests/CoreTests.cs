@@ -34,6 +34,7 @@ namespace PropEditorNV.Tests
             Assert.IsType<PropEditorNVMainControllerV10x>(old);
             Assert.Equal(string.Empty, old.InputBinPath);
             Assert.Equal(2, old.ColorMode);
+            Assert.IsType<PropEditorNVMainControllerV10x>(PropEditorNVMainController.CreateController("Nv2V110", Define.ActionMode.Normal, 0));
             Assert.Equal(Template(Define.LatestBinNV300), PropEditorNVMainController.CreateController("Nv3V140", Define.ActionMode.Debug, 0).InputBinPath);
 
             Assert.Null(PropEditorNVMainController.CreateController("Xy1", Define.ActionMode.Normal, 0));

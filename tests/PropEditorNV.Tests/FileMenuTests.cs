@@ -38,14 +38,19 @@ namespace PropEditorNV.Tests
         [Fact]
         public void OpenTakesTheVersionFromTheFileName()
         {
+            MethodInfo fileNameCheck = typeof(PropEditorNVMainController).GetMethod("FileNameCheck", BindingFlags.NonPublic | BindingFlags.Instance);
             using (var controller = new TestController())
             {
-                MethodInfo fileNameCheck = typeof(PropEditorNVMainController).GetMethod("FileNameCheck", BindingFlags.NonPublic | BindingFlags.Instance);
                 Assert.True((bool)fileNameCheck.Invoke(controller, new object[] { "/tmp/LV-NV300_192.168.0.250_v2.30.bin" }));
                 Assert.Equal("Nv3V230", controller.VerNo);
                 Assert.Equal("v230", controller.FileVerNo);
                 Assert.True((bool)fileNameCheck.Invoke(controller, new object[] { "/tmp/LV-NV300_10.0.0.1_v1.02_copy.BIN" }));
                 Assert.Equal("Nv3V102", controller.VerNo);
+            }
+            using (var controller = new TestController(Define.NvRecType.NV250))
+            {
+                Assert.True((bool)fileNameCheck.Invoke(controller, new object[] { "/tmp/LV-NV250_192.168.0.250_v2.30.bin" }));
+                Assert.Equal("Nv2V230", controller.VerNo);
             }
         }
 
