@@ -39,7 +39,8 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
 
         /// <summary>
         /// カメラ登録編集ページのデータ: per camera the model (999999: a model the database does not
-        /// know), compression, microphone form, address, user, password, HTTP and RTSP port
+        /// know; a face camera as its own entry, so that an unchanged one stays), compression, microphone
+        /// form, address, user, password, HTTP and RTSP port
         /// </summary>
         public PageDataDS GetPageData_PageCameraRegistView(RecProperties recProp)
         {
@@ -50,10 +51,14 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                 int modelId = 0;
                 recProp.GetValue(488, ch, ref modelId);
                 CameraData camData = CamData.SearchCameraData(modelId);
-                SupportCameraData support = (camData == null) ? null : CamData.SupportCamDataList.FirstOrDefault(data => data.Index > 0 && data.Index <= 10000 && data.ModelName == camData.ModelName);
+                SupportCameraData support = (camData == null) ? null : CamData.SupportCamDataList.FirstOrDefault(data => CamData.SearchCameraData(data.Index, camData.Compression) == camData);
                 PageDataDS.PageDataDTRow row = AddCellRow(pageDataDS, ch, PageCameraRegistView.ColModel);
                 MakeModelComboData(row);
                 row.Value = (support == null) ? 0 : support.Index;
+                if (support != null && support.Index > 10000)
+                {
+                    row.SelectedRange.Add(new ComboItemInfo { Value = support.Index, ValueString = support.ModelName });
+                }
                 if (modelId > 0 && support == null)
                 {
                     row.SelectedRange.Add(new ComboItemInfo { Value = 999999, ValueString = GetWord(4000884) });

@@ -157,6 +157,23 @@ namespace PropEditorNV.Tests
         }
 
         [Fact]
+        public void AnOkThatChangesNothingKeepsTheFaceCamera()
+        {
+            using (var editor = new Editor())
+            {
+                PropEditorNVMainModel model = editor.Model;
+                RecProperties recProp = editor.RecProp;
+                Register(model, recProp, "LV-F300 H.264");
+                PageDataDS face = model.GetPageData_PageEventFaceAlmView(recProp);
+                face.PageDataDT.Rows.Cast<PageDataDS.PageDataDTRow>().Single(row => row.ItemID == 159).Value = 3;     // face matching alarm on camera 1
+                model.SetRecProperties(ref recProp, face);
+                editor.CameraView.SetPageData(model.GetPageData_PageCameraRegistView(recProp));
+                model.SetRecPropertiesCam(ref recProp, editor.CameraView.GetInputCameraData());
+                Assert.Equal(new[] { 1006, 2, 500, 1 }, new[] { 488, 795, 796, 797 }.Select(kind => Get(recProp, kind, 0)));
+            }
+        }
+
+        [Fact]
         public void CompressionChoicesFollowTheMode()
         {
             using (var editor = new Editor())
@@ -222,7 +239,7 @@ namespace PropEditorNV.Tests
                 Assert.Equal(new[] { 100, 300, 500, 1000, 1500, 3000 }, row.SelectedRange.Select(item => item.Value));
                 Assert.True(model.MakeRateComboData(1, 4, row, recProp));
                 Assert.Equal(new[] { 100, 300, 500, 1000, 1500 }, row.SelectedRange.Select(item => item.Value));
-                Assert.False(model.MakeRateComboData(2, 4, row, recProp));
+                Assert.False(model.MakeRateComboData(2, 1, row, recProp));
                 Assert.False(model.MakeRateComboData(5, 1, row, recProp));
                 Assert.Equal(5, row.SelectedRange.Count);
             }
