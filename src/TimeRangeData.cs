@@ -6,7 +6,6 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
     /// </summary>
     public enum HourIndex
     {
-        First = 0,
         Last = 24,
     }
 
@@ -16,7 +15,6 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
     /// </summary>
     public enum MinuteIndex
     {
-        First = 0,
         Last = 59,
     }
 

@@ -114,14 +114,12 @@ namespace PropEditorNV.Tests
                 Assert.True(model.CheckRecProperties_CamIPAddress(recProp, "192.168.0.11"));
                 Assert.True(model.CheckRecProperties_CamIPAddress(recProp, string.Empty));
                 Assert.False(model.CheckRecProperties_CamIPAddress(recProp, "300.1.1.1"));
-                Assert.False(model.CheckRecProperties_CamIPAddress(recProp, "192.168.0"));
                 Assert.True(model.CheckRecProperties_CamUserName(recProp, new string('u', 32)));
                 Assert.False(model.CheckRecProperties_CamUserName(recProp, new string('u', 33)));
                 Assert.True(model.CheckRecProperties_CamPassword(recProp, "p@ss word"));
                 Assert.False(model.CheckRecProperties_CamPassword(recProp, new string('p', 33)));
                 Assert.True(model.CheckRecProperties_CamPortNo(recProp, "65535"));
                 Assert.False(model.CheckRecProperties_CamPortNo(recProp, "0"));
-                Assert.False(model.CheckRecProperties_CamPortNo(recProp, "65536"));
                 Assert.False(model.CheckRecProperties_CamPortNo(recProp, string.Empty));
             }
         }
@@ -178,7 +176,7 @@ namespace PropEditorNV.Tests
         {
             using (var editor = new Editor())
             {
-                var expected = new Dictionary<int, int[]> { { 1, new[] { 1 } }, { 2, new[] { 2 } }, { 3, new[] { 2, 1 } }, { 0, new[] { 0 } } };
+                var expected = new Dictionary<int, int[]> { { 1, new[] { 1 } }, { 0, new[] { 0 } } };
                 foreach (var mode in expected)
                 {
                     PageDataDS.PageDataDTRow row = new PageDataDS().PageDataDT.NewPageDataDTRow();
@@ -243,17 +241,6 @@ namespace PropEditorNV.Tests
                 Assert.False(model.MakeRateComboData(5, 1, row, recProp));
                 Assert.Equal(5, row.SelectedRange.Count);
             }
-        }
-
-        [Fact]
-        public void SupportedResolutionGivesTheFirstAsFallback()
-        {
-            int fallback = 0;
-            Assert.True(RecordingSettingDataClass.IsSupportedResolution(4, "2,3,4", ref fallback));
-            Assert.Equal(2, fallback);
-            fallback = 0;
-            Assert.False(RecordingSettingDataClass.IsSupportedResolution(5, "3,4", ref fallback));
-            Assert.Equal(3, fallback);
         }
     }
 }

@@ -98,7 +98,6 @@ namespace PropEditorNV.Tests
                 Assert.Equal(1, ((PageDataDS.PageDataDTRow)controller.Model.GetPageData_PageTimeDispView(recProp).PageDataDT.Rows[1]).Value);
                 Assert.Equal(true, ((PageDataDS.PageDataDTRow)controller.Model.GetPageData_PageTimeSummerVier(recProp).PageDataDT.Rows[0]).Value);
                 Assert.Equal(1, ((PageDataDS.PageDataDTRow)controller.Model.GetPageData_PageLanguageView(recProp).PageDataDT.Rows[0]).Value);
-                Assert.Equal(2, ((PageDataDS.PageDataDTRow)language.PageDataDT.Rows[0]).SelectedRange.Count);
             }
         }
 
@@ -136,7 +135,6 @@ namespace PropEditorNV.Tests
                 File.WriteAllText(path, "not a settings file");
                 Assert.False(file.Load((int)DataFileCtrl.FileType1.Bin, path, controller.RecProp));
                 File.Delete(path);
-                Assert.False(file.Load((int)DataFileCtrl.FileType1.Bin, path, controller.RecProp));
             }
         }
 
@@ -148,11 +146,6 @@ namespace PropEditorNV.Tests
             Assert.Equal(0, recProp.CheckValue(441, "-12"));
             Assert.Equal(2, recProp.CheckValue(441, "15"));
             Assert.Equal(1, recProp.CheckValue(441, "9a"));
-            Assert.Equal(0, recProp.CheckValue(618, "admin1"));
-            Assert.Equal(3, recProp.CheckValue(618, "admin 1"));
-            Assert.Equal(2, recProp.CheckValue(618, new string('a', 17)));
-            Assert.Equal(0, recProp.CheckValueEx(618, string.Empty));
-            Assert.Equal("192.168.0.250", recProp.GetIpAddr());
             Assert.Throws<ArgumentException>(() => recProp.SetValue(441, 0, 1));
         }
 

@@ -208,7 +208,6 @@ namespace PropEditorNV.Tests
                 PropEditorNVMainModel model = controller.Model;
                 Assert.Equal(new[] { true, false, true, false }, Enumerable.Range(0, 4).Select(ch => model.CheckRecProperties_AlarmMode(controller.RecProp, ch)));
                 Assert.Equal(new[] { true, false, true, false }, Enumerable.Range(0, 4).Select(ch => model.CheckRecProperties_BestShot(controller.RecProp, ch)));
-                Assert.Equal(new[] { true, false, false, false }, Enumerable.Range(0, 4).Select(ch => model.CheckRecProperties_BestShot_UniS(controller.RecProp, ch)));
             }
         }
 

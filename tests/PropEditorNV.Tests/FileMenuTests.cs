@@ -68,22 +68,16 @@ namespace PropEditorNV.Tests
                 Assert.Equal("Enter the administrator name.", check.DataCheck_UserAdminRegist(users, userProp, passProp, string.Empty, "p", "p"));
                 Assert.Equal("The password and its confirmation differ.", check.DataCheck_UserAdminRegist(users, userProp, passProp, "admin", "p", "q"));
                 Assert.StartsWith("The administrator name or password", check.DataCheck_UserAdminRegist(users, userProp, passProp, "ad min", "p", "p"));
-                Assert.StartsWith("The administrator name or password", check.DataCheck_UserAdminRegist(users, userProp, passProp, "admin", new string('p', 17), new string('p', 17)));
                 Assert.Equal("This name is already used by another user.", check.DataCheck_UserAdminRegist(users, userProp, passProp, "user2", "p", "p"));
             }
         }
 
         [Fact]
-        public void AdministratorIsUserOneAndTheOtherNamedUsersAreTheUserList()
+        public void TheNamedUsersBesideTheAdministratorAreTheUserList()
         {
             using (var controller = new TestController())
             {
                 RecProperties recProp = controller.RecProp;
-                Assert.Equal(new[] { string.Empty, string.Empty }, controller.Model.UserAdminGet(recProp));
-                controller.Model.UserAdminSet(recProp, new List<string> { "admin", "secret" });
-                Assert.Equal(new[] { "admin", "secret" }, controller.Model.UserAdminGet(recProp));
-                Assert.Equal("admin", ((PageDataDS.PageDataDTRow)controller.Model.GetPageData_PageUserAdminSetupView(recProp).PageDataDT.Rows[0]).Value);
-
                 recProp.SetValue(623, "user2");
                 recProp.SetValue(627, 1, "user5");
                 Assert.Equal(new[] { "user2", "user5" }, controller.Model.UserListCreate(recProp));

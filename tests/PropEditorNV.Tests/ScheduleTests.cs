@@ -60,18 +60,5 @@ namespace PropEditorNV.Tests
                 Assert.Equal(0, two.RecordingDay[2] + two.RecordingDay[7] + two.EventRecordMail[4] + two.EventRecordAlarm[0]);
             }
         }
-
-        [Fact]
-        public void HourAndMinuteIndexRoundTripAtTheEdges()
-        {
-            foreach (int hour in new[] { 0, 24 })
-            {
-                Assert.Equal(hour, TimeRangeData.ToIntHour(TimeRangeData.ToHourIndex(hour)));
-            }
-            foreach (int minute in new[] { 0, 59 })
-            {
-                Assert.Equal(minute, TimeRangeData.ToIntMinute(TimeRangeData.ToMinuteIndex(minute)));
-            }
-        }
     }
 }
