@@ -43,7 +43,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
             {
                 return null;
             }
-            return CamDataList.FirstOrDefault(data => data.ModelName == support.ModelName && data.Compression == compressMode && data.FaceAlm == (index > 20000 ? 1 : 0));
+            return CamDataList.FirstOrDefault(data => data.ModelName == support.ModelName && data.Compression == compressMode && data.FaceAlm == (index > 10000 && index <= 20000 ? 1 : 0));
         }
 
         /// <summary>

@@ -749,7 +749,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                         tabPageInfo.MakeDS = _recorderSetMainModel.GetPageData_PageScheSchedule1View;
                         tabPageInfo.TabText = _recorderSetMainModel.GetWord((uint)WordIds.Tab_Recode_Schedule1);
                         // All four schedule tabs share the view type ScheduleCtrl and differ only
-                        // in MakeDS and text. TabChanged matches entries by view type.
+                        // in MakeDS and text. TabChanged matches entries by the page's tab ID.
                         tabPageInfo.PageType = typeof(ScheduleCtrl);
                         _propTabData.Add(tabPageInfo.ID, tabPageInfo);
                     }
@@ -1032,6 +1032,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
 
             // ビューの生成
             pageView = (PageBaseView)Activator.CreateInstance(pageData.PageType);
+            pageView.Tag = iPageId;
             // タブページの設定＆表示ビューのデータ取込処理呼び出し
             _setupMainView.SetSettingTab(tabName, pageView);
             pageView.SetPageData(pageData.MakeDS(_recProp));
@@ -1514,6 +1515,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
             }
 
             process.WaitForExit();
+            process.Dispose();
         }
 
         /// <summary>
@@ -1577,7 +1579,9 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
             // For example, Ver.2.30 becomes v2.30; an empty version stays empty.
             dlg.VerName = GetVersionName().Replace("Ver.", "v");
 
-            if (DialogResult.OK == dlg.ShowDialog())
+            DialogResult ret = dlg.ShowDialog();
+            dlg.Dispose();
+            if (DialogResult.OK == ret)
             {
                 // The path is stored without the OutPutBinPath setter, so InputBinPath is
                 // unchanged.
@@ -1652,6 +1656,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                 // UserAdminSet, so they are part of the file saved next. Cancel returns false and
                 // stops the save.
                 DialogResult ret = dlg.ShowDialog();
+                dlg.Dispose();
                 if (ret == DialogResult.OK)
                 {
                     // User と [Pass] に [管理者名] [管理者パスワード] を保持させる
@@ -2364,11 +2369,11 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
             //データの再作成が必要な時に更新
             if (pageView.RemakePageData())
             {
-                // Entries are matched by view type, not by ID. For the ScheduleCtrl tabs, every
-                // registered schedule builder is applied to the page in turn, in dictionary order.
+                // Entries are matched by the tab ID that MakeTabPage kept in the page's Tag, so
+                // each ScheduleCtrl tab gets its own schedule builder only.
                 foreach (var pageInfo in _propTabData)
                 {
-                    if (pageInfo.Value.PageType != pageView.GetType())
+                    if (!pageInfo.Key.Equals(pageView.Tag))
                     {
                         continue;
                     }

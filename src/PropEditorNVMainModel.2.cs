@@ -24,13 +24,14 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
             // Set when row 153 arrives; after the loop it makes the command-alarm tables be
             // expanded for 128 inputs.
             bool setEventData_Cmd = false;          //発報コマンドアラーム
-            // The terminal, site and command alarm rows all write into these same buffers, so
-            // their length depends on which alarm rows arrived: 9 for terminal, Define.RecCamNum
-            // for site, 128 for command.
+            // The terminal, site and command alarm rows each write into their own buffers: 9
+            // entries for terminal, Define.RecCamNum for site, 128 for command.
             int[] nos = new int[1];
             int[] regCamNos = new int[1];
             int[] alrmOutNos = new int[1];
             int[] alrmInNos = new int[1];
+            int[] siteNos = new int[1], siteRegCamNos = new int[1], siteAlrmOutNos = new int[1];
+            int[] cmdNos = new int[1], cmdRegCamNos = new int[1], cmdAlrmOutNos = new int[1];
             bool[] fcamUseFlgs = new bool[Define.RecFaceNum];
             int[] faceCamNos = new int[Define.RecFaceNum];
             bool[] flgs = new bool[Define.RecCamNum];
@@ -198,26 +199,25 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
 
                     case 145:
                         setEventData_Site = true;
-                        // These site-alarm tables reuse nos, regCamNos and alrmOutNos. If terminal
-                        // and site rows both appear, the later rows replace the earlier arrays.
-                        nos = new int[Define.RecCamNum];                          //入力端子No.
+                        // The site-alarm tables, kept apart from the terminal and command tables.
+                        siteNos = new int[Define.RecCamNum];                          //入力端子No.
                         for (int i = 0; i < Define.RecCamNum; i++)
                         {
-                            nos[i] = ((int[])row.Value)[i];
+                            siteNos[i] = ((int[])row.Value)[i];
                         }
                         break;
                     case 146:                                       //対応表(収録端子No.)
-                        regCamNos = new int[Define.RecCamNum];
+                        siteRegCamNos = new int[Define.RecCamNum];
                         for (int i = 0; i < Define.RecCamNum; i++)
                         {
-                            regCamNos[i] = ((int[])row.Value)[i];
+                            siteRegCamNos[i] = ((int[])row.Value)[i];
                         }
                         break;
                     case 147:                                       //対応表(警報端子No.)
-                        alrmOutNos = new int[Define.RecCamNum];
+                        siteAlrmOutNos = new int[Define.RecCamNum];
                         for (int i = 0; i < Define.RecCamNum; i++)
                         {
-                            alrmOutNos[i] = ((int[])row.Value)[i];
+                            siteAlrmOutNos[i] = ((int[])row.Value)[i];
                         }
                         break;
 
@@ -226,26 +226,25 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
 
                     case 153:
                         setEventData_Cmd = true;
-                        // The command-alarm tables also share nos, regCamNos and alrmOutNos with
-                        // the terminal and site tables.
-                        nos = new int[128];                          //入力端子No.
+                        // The command-alarm tables, kept apart from the terminal and site tables.
+                        cmdNos = new int[128];                          //入力端子No.
                         for (int i = 0; i < 128; i++)
                         {
-                            nos[i] = ((int[])row.Value)[i];
+                            cmdNos[i] = ((int[])row.Value)[i];
                         }
                         break;
                     case 154:                                       //対応表(収録端子No.)
-                        regCamNos = new int[128];
+                        cmdRegCamNos = new int[128];
                         for (int i = 0; i < 128; i++)
                         {
-                            regCamNos[i] = ((int[])row.Value)[i];
+                            cmdRegCamNos[i] = ((int[])row.Value)[i];
                         }
                         break;
                     case 155:                                       //対応表(警報端子No.)
-                        alrmOutNos = new int[128];
+                        cmdAlrmOutNos = new int[128];
                         for (int i = 0; i < 128; i++)
                         {
-                            alrmOutNos[i] = ((int[])row.Value)[i];
+                            cmdAlrmOutNos[i] = ((int[])row.Value)[i];
                         }
                         break;
                     // The Setup tab's per-channel face settings (alarm output, best shot, Uni-S),
@@ -704,7 +703,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                 for (int i = 0; i < Define.RecCamNum; i++)
                 {
                     //対応カメラ番号（収録）
-                    if (nos[i] == 0)
+                    if (siteNos[i] == 0)
                     {
                         tmpNum = 0;
                         for (int j = 0; j < Define.RecCamNum; j++)
@@ -713,25 +712,25 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                             recProp.SetValue(GetKind_RECEvtSiteAlmAlmNoCamPresetNv3(), i, j, tmpNum);
                         }
                     }
-                    else if (nos[i] == 99)
+                    else if (siteNos[i] == 99)
                     {           //「全て」選択
                         for (int j = 0; j < Define.RecCamNum; j++)
                         {
                             tmpNum = 1;//全てON
                             recProp.SetValue(GetKind_RECEvtSiteAlmAlmNoCamRecNv3(), i, j, tmpNum);
-                            recProp.SetValue(GetKind_RECEvtSiteAlmAlmNoCamPresetNv3(), i, j, regCamNos[i]);
+                            recProp.SetValue(GetKind_RECEvtSiteAlmAlmNoCamPresetNv3(), i, j, siteRegCamNos[i]);
                         }
                     }
                     else
                     {            //カメラ選択
-                        int tmp = nos[i];
+                        int tmp = siteNos[i];
                         for (int j = 0; j < Define.RecCamNum; j++)
                         {
                             if (tmp == j + 1)
                             {                      //「1」→「カメラ1」など対応取り
                                 tmpNum = 1;
                                 recProp.SetValue(GetKind_RECEvtSiteAlmAlmNoCamRecNv3(), i, j, tmpNum);
-                                recProp.SetValue(GetKind_RECEvtSiteAlmAlmNoCamPresetNv3(), i, j, regCamNos[i]);
+                                recProp.SetValue(GetKind_RECEvtSiteAlmAlmNoCamPresetNv3(), i, j, siteRegCamNos[i]);
                             }
                             else
                             {
@@ -743,18 +742,18 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                     }
 
                     //警報出力端子
-                    recProp.SetValue(GetKind_RECEvtSiteAlmAlmNoAlmOutNv3(), i, alrmOutNos[i]);
+                    recProp.SetValue(GetKind_RECEvtSiteAlmAlmNoAlmOutNv3(), i, siteAlrmOutNos[i]);
 
                 }
             }
             if (setEventData_Cmd)
             {
-                // The same expansion is done for 128 command inputs. nos, regCamNos and alrmOutNos
-                // must then be the 128-entry arrays from rows 153 to 155.
+                // The same expansion is done for 128 command inputs, from the 128-entry arrays
+                // of rows 153 to 155.
                 for (int i = 0; i < 128; i++)
                 {
                     //対応カメラ番号（収録）
-                    if (nos[i] == 0)
+                    if (cmdNos[i] == 0)
                     {
                         tmpNum = 0;
                         for (int j = 0; j < Define.RecCamNum; j++)
@@ -763,25 +762,25 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                             recProp.SetValue(GetKind_RECEvtCmdAlmAlmNoCamPresetNv3(), i, j, tmpNum);
                         }
                     }
-                    else if (nos[i] == 99)
+                    else if (cmdNos[i] == 99)
                     {           //「全て」選択
                         for (int j = 0; j < Define.RecCamNum; j++)
                         {
                             tmpNum = 1;//全てON
                             recProp.SetValue(GetKind_RECEvtCmdAlmAlmNoCamRecNv3(), i, j, tmpNum);
-                            recProp.SetValue(GetKind_RECEvtCmdAlmAlmNoCamPresetNv3(), i, j, regCamNos[i]);
+                            recProp.SetValue(GetKind_RECEvtCmdAlmAlmNoCamPresetNv3(), i, j, cmdRegCamNos[i]);
                         }
                     }
                     else
                     {            //カメラ選択
-                        int tmp = nos[i];
+                        int tmp = cmdNos[i];
                         for (int j = 0; j < Define.RecCamNum; j++)
                         {
                             if (tmp == j + 1)
                             {                      //「1」→「カメラ1」など対応取り
                                 tmpNum = 1;
                                 recProp.SetValue(GetKind_RECEvtCmdAlmAlmNoCamRecNv3(), i, j, tmpNum);
-                                recProp.SetValue(GetKind_RECEvtCmdAlmAlmNoCamPresetNv3(), i, j, regCamNos[i]);
+                                recProp.SetValue(GetKind_RECEvtCmdAlmAlmNoCamPresetNv3(), i, j, cmdRegCamNos[i]);
                             }
                             else
                             {
@@ -793,7 +792,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                     }
 
                     //警報出力端子
-                    recProp.SetValue(GetKind_RECEvtCmdAlmAlmNoAlmOutNv3(), i, alrmOutNos[i]);
+                    recProp.SetValue(GetKind_RECEvtCmdAlmAlmNoAlmOutNv3(), i, cmdAlrmOutNos[i]);
                 }
             }
 

@@ -1533,7 +1533,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                     indexMim = 1;
                     indexMax = 10000;
                 }
-                else if (camData.FaceAlm == 0)
+                else if (camData.FaceAlm == 1)
                 {
                     currentIndex = faceAlmIndex;
                     faceAlmIndex++;

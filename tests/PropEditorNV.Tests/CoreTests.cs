@@ -165,7 +165,7 @@ namespace PropEditorNV.Tests
             {
                 PropEditorCameraData cams = controller.Model.CamData;
                 Assert.Equal(3, cams.SupportCamDataList.Single(cam => cam.ModelName == "LV-C100").Compression);
-                SupportCameraData face = cams.SupportCamDataList.Single(cam => cam.Index > 20000 && cam.ModelName == "LV-F300");
+                SupportCameraData face = cams.SupportCamDataList.Single(cam => cam.Index > 10000 && cam.Index <= 20000 && cam.ModelName == "LV-F300");
                 Assert.Equal(1006, cams.SearchCameraData(face.Index, Define.CompressString_H264).ModelID);
                 Assert.Equal(1006, cams.Convert_NormalCamToFaceCam(6));
                 Assert.Equal(6, cams.Convert_FaceCamToNormalCam(1006));

@@ -119,6 +119,15 @@ namespace PropEditorNV.Tests
                 Assert.Equal(24, ((int[])Row(cmd, 153).Value)[127]);
                 Assert.Equal(3, ((int[])Row(cmd, 154).Value)[127]);
                 Assert.Equal(0, ((int[])Row(cmd, 153).Value)[126]);
+
+                // All three alarm pages in one data set: each expansion reads its own tables
+                PageDataDS all = controller.Model.GetPageData_PageEventTrmAlmView(controller.RecProp);
+                ((int[])Row(all, 136).Value)[0] = 5;
+                all.PageDataDT.Merge(site.PageDataDT);
+                all.PageDataDT.Merge(cmd.PageDataDT);
+                Write(controller, all);
+                Assert.Equal(5, ((int[])Row(controller.Model.GetPageData_PageEventTrmAlmView(controller.RecProp), 136).Value)[0]);
+                Assert.Equal(99, ((int[])Row(controller.Model.GetPageData_PageEventSiteAlmView(controller.RecProp), 145).Value)[23]);
             }
         }
 
