@@ -11,7 +11,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
     /// own layout: the recording days, the event (post) and pre-recording times, and for each of the two
     /// timers three scheduled-recording ranges and three event-recording ranges (the latter with their
     /// mail and alarm settings). The four schedule tabs share this type; it keeps the base's
-    /// RemakePageData (false), so the controller's TabChanged never gives it another tab's schedule.
+    /// RemakePageData (false).
     /// </summary>
     public class ScheduleCtrl : PageBaseView
     {
