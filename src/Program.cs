@@ -59,7 +59,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                 controller.ShowDialog();
 
                 string openVersion = controller.VerNo;
-                file = controller.OutPutBinPath;
+                file = controller.OpenFilePath;
                 controller.Dispose();
                 if (openVersion == null)
                 {

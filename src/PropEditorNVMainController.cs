@@ -310,7 +310,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                 // Whenever InputBinPath is empty, the value assigned here is copied into it. A
                 // controller created without a template file therefore loads from and saves to the
                 // same file. InputBinPath must not be null, since its Length is read. Writing
-                // _outPutBinPath directly, as OpenAsFile and SaveAsFile do, skips this rule.
+                // _outPutBinPath directly, as SaveAsFile does, skips this rule.
                 if (InputBinPath.Length <= 0)
                 {
                     InputBinPath = value;
@@ -1527,8 +1527,8 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
             bool result = false;
 
             // Returns false on cancel or when FileNameCheck rejects the name. The chosen path goes
-            // straight into _outPutBinPath, bypassing the OutPutBinPath setter, and no file is
-            // loaded here.
+            // into OpenFilePath, so a save on close still writes the file being edited, and no
+            // file is loaded here.
             var openFileDialog = new OpenFileDialog()
             {
                 InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Desktop),
@@ -1539,7 +1539,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
             {
                 if (FileNameCheck(openFileDialog.FileName))
                 {
-                    _outPutBinPath = openFileDialog.FileName;
+                    OpenFilePath = openFileDialog.FileName;
                     return true;
                 }
             }
@@ -1971,12 +1971,14 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                         e.ResultBool = SaveAsFile();
                         if (e.ResultBool)
                         {
-                            // Reloading after the save makes the baseline equal to what was
-                            // written, so a later close does not ask about changes already saved.
-                            // If Save As was declined, nothing is written. The current menu page is
-                            // rebuilt, as after New, so that it shows what was saved.
-                            SaveBinFile(OutPutBinPath);
-                            LoadBinFile(OutPutBinPath);
+                            // Reloading after a successful save makes the baseline equal to what
+                            // was written, so a later close does not ask about changes already
+                            // saved; after a failed write the edits stay. If Save As was declined,
+                            // nothing is written. The current menu page is rebuilt, as after New.
+                            if (SaveBinFile(OutPutBinPath))
+                            {
+                                LoadBinFile(OutPutBinPath);
+                            }
 
                             MakeOneMenuPage(_currentMenuIndex);
                         }
