@@ -547,7 +547,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
         /// 「330、550」「120以上」NVにてスケジュールの録画タイマー設定プリ(Sch)
         /// </summary>
         /// <returns>KindID</returns>
-        public int GetKind_RECEvtSchAdvschPreTimetNv3()
+        public int GetKind_RECEvtSchAdvschPreTimeNv3()
         {
             if (Is_120AndOver(RecType, RecVersion))
             {
@@ -1316,7 +1316,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
         /// <returns>スケジュールデータ</returns>
         ScheduleDataClass GetScheduleData(int scheIndex, RecProperties recProp)
         {
-            ScheduleDataClass sheData = new ScheduleDataClass();
+            ScheduleDataClass scheData = new ScheduleDataClass();
             int tmp = 0;
             // Maps loop positions 0 to 6 onto RecordingDay slots 1 to 7. SetScheduleData uses the
             // same map, and the two must stay in step.
@@ -1326,14 +1326,14 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
             for (int i = 0; i < 7; i++)
             {
                 recProp.GetValue(GetKind_RECEvtSchAdvschDateLayoutNv3(), scheIndex, i, ref tmp);
-                sheData.RecordingDay[listDayToIndex[i]] = tmp;
+                scheData.RecordingDay[listDayToIndex[i]] = tmp;
             }
             //録画タイマー設定ポストVideo
             recProp.GetValue(GetKind_RECEvtSchAdvschPosttimeNv3(), scheIndex, ref tmp);
-            sheData.EventRecordingTime = tmp;
+            scheData.EventRecordingTime = tmp;
             //録画タイマー設定プリVideo
-            recProp.GetValue(GetKind_RECEvtSchAdvschPreTimetNv3(), scheIndex, ref tmp);
-            sheData.PreRecordingTime = tmp;
+            recProp.GetValue(GetKind_RECEvtSchAdvschPreTimeNv3(), scheIndex, ref tmp);
+            scheData.PreRecordingTime = tmp;
 
             // The six ranges are laid out as kind = loop / 3 and index = loop % 3. For example,
             // loop 4 reads kind 1, index 1.
@@ -1358,7 +1358,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                 recProp.GetValue(GetKind_RECEvtSchAdvschTimeSchTblEnMinNv3(), scheIndex, kind,
                     index, ref tmp);
                 inclTemp.EdTime.Minute = (int)TimeRangeData.ToMinuteIndex(tmp);
-                sheData.ScheduleRecordRange[loop] = inclTemp;
+                scheData.ScheduleRecordRange[loop] = inclTemp;
 
                 //イベントスケジュール
                 inclTemp = new TimeRangeData();
@@ -1375,17 +1375,17 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                 recProp.GetValue(GetKind_RECEvtSchAdvschTimeEvtTblEnMinNv3(), scheIndex, kind, 
                     index, ref tmp);
                 inclTemp.EdTime.Minute = (int)TimeRangeData.ToMinuteIndex(tmp);
-                sheData.EventRecordRange[loop] = inclTemp;
+                scheData.EventRecordRange[loop] = inclTemp;
 
                 recProp.GetValue(GetKind_RECEvtSchAdvschTimeEvtTblAlmMailSendNv3(),
                     scheIndex, kind, index, ref tmp);
-                sheData.EventRecordMail[loop] = tmp;
+                scheData.EventRecordMail[loop] = tmp;
 
                 recProp.GetValue(GetKind_RECEvtSchAdvschTimeEvtTblPANPSendNv3(),
                     scheIndex, kind, index, ref tmp);
-                sheData.EventRecordAlarm[loop] = tmp;
+                scheData.EventRecordAlarm[loop] = tmp;
             }
-            return sheData;
+            return scheData;
         }
         /// <summary>
         /// スケージュールファイルからスケジュールデータ設定
@@ -1409,7 +1409,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
             recProp.SetValue(GetKind_RECEvtSchAdvschPosttimeNv3(), scheIndex,
                 scheData.EventRecordingTime);
             //録画タイマー設定プリVideo
-            recProp.SetValue(GetKind_RECEvtSchAdvschPreTimetNv3(), scheIndex,
+            recProp.SetValue(GetKind_RECEvtSchAdvschPreTimeNv3(), scheIndex,
                 scheData.PreRecordingTime);
 
             for (int loop = 0; loop < 6; loop++)
@@ -1481,16 +1481,16 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
 
             // Starting values of the three index bands. MakeModelComboData relies on general
             // cameras staying at or below 10000.
-            int cajIndex = 1;       // 対応カメラ(DB mainListIndex=1)
+            int generalCamIndex = 1;       // 対応カメラ(DB mainListIndex=1)
             int faceAlmIndex = 10001; // 対応カメラ(DB mainListIndex=2)
             int bestShotIndex = 20001;  // 対応カメラ(DB mainListIndex=3)
 
-            // currentIndex, indexMim and indexMax are reassigned on every row before use, so
+            // currentIndex, indexMin and indexMax are reassigned on every row before use, so
             // nothing carries over between rows.
             int currentIndex = 0;
-            int indexMim = 0;
+            int indexMin = 0;
             int indexMax = 0;
-            int complessMode = 0;
+            int compressMode = 0;
             foreach (DataRow row in dt.Rows)
             {
                 CameraData camData = new CameraData();
@@ -1498,8 +1498,8 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                 // the whole load.
                 camData.ModelID = int.Parse(row["id_cam_models"].ToString());
                 camData.ModelName = row["model_name"].ToString();
-                camData.Compression = (string)row["compression"].ToString();
-                camData.Resolution = (string)row["resolution"].ToString();
+                camData.Compression = row["compression"].ToString();
+                camData.Resolution = row["resolution"].ToString();
                 camData.Rate = int.Parse(row["rate"].ToString());
                 camData.Omni_mic = int.Parse(row["omni_mic"].ToString());
                 camData.Icon = int.Parse(row["icon"].ToString());
@@ -1518,33 +1518,33 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                 // MJPEG, 2 = H.264.
                 if (Define.CompressString_MJPEG == camData.Compression)
                 {
-                    complessMode = 1;
+                    compressMode = 1;
                 }
                 else
                 {
-                    complessMode = 2;
+                    compressMode = 2;
                 }
 
                 // 3000型はカメラを登録しないことがある
                 if (IsEnableEntryCamera(camData.BrandID))
                 {
-                    currentIndex = cajIndex;
-                    cajIndex++;
-                    indexMim = 1;
+                    currentIndex = generalCamIndex;
+                    generalCamIndex++;
+                    indexMin = 1;
                     indexMax = 10000;
                 }
                 else if (camData.FaceAlm == 1)
                 {
                     currentIndex = faceAlmIndex;
                     faceAlmIndex++;
-                    indexMim = 10001;
+                    indexMin = 10001;
                     indexMax = 20000;
                 }
                 else
                 {
                     currentIndex = bestShotIndex;
                     bestShotIndex++;
-                    indexMim = 20001;
+                    indexMin = 20001;
                     indexMax = 30000;
                 }
 
@@ -1553,12 +1553,12 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                 // appear once as a general camera and again in another band. A repeat row ORs its
                 // compression bit in. For example, an MJPEG row and an H.264 row for the same
                 // model give Compression 3.
-                SupportCameraData[] talbe = CamData.SupportCamDataList.Where(data => ((data.ModelName == camData.ModelName) 
-                    && indexMim <= data.Index) && !(data.Index > indexMax)).ToArray();
+                SupportCameraData[] sameModelData = CamData.SupportCamDataList.Where(data => ((data.ModelName == camData.ModelName) 
+                    && indexMin <= data.Index) && !(data.Index > indexMax)).ToArray();
 
-                if(0 < talbe.Count())
+                if(0 < sameModelData.Count())
                 {
-                    talbe[0].Compression |= complessMode;
+                    sameModelData[0].Compression |= compressMode;
                 }
                 else
                 {
@@ -1566,7 +1566,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
 
                     temp.Index = currentIndex;
                     temp.ModelName = camData.ModelName;
-                    temp.Compression = complessMode;
+                    temp.Compression = compressMode;
 
                     CamData.SupportCamDataList.Add(temp);
                 }
@@ -1639,7 +1639,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
         /// <returns>表示用バージョン</returns>
         public string GetDispVersion()
         {
-            string dispVor = string.Empty;
+            string dispVer = string.Empty;
 
             // t_version,
             string strSql = string.Format("select * from t_version where id_models={0} and id_version={1};",
@@ -1652,10 +1652,10 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
             // string.
             foreach (var row in dt.Rows)
             {
-                dispVor = ((DataRow)row)["ver_data"].ToString();
+                dispVer = ((DataRow)row)["ver_data"].ToString();
             }
 
-            return dispVor;
+            return dispVer;
         }
 
         /// <summary>

@@ -267,7 +267,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
         public PageDataDS GetPageData_PageUserAdminSetupView(RecProperties recProp)
         {
             PageDataDS pageDataDS = new PageDataDS();
-            int[,] items = { { 228, 618 }, { 231, 622 }, { 269, 636 }, { 270, 638 }, { 271, 639 }, { 272, 637 } };
+            int[,] items = { { 228, KindAdminUser }, { 231, KindAdminPass }, { 269, 636 }, { 270, 638 }, { 271, 639 }, { 272, 637 } };
             for (int i = 0; i < items.GetLength(0); i++)
             {
                 PageDataDS.PageDataDTRow row = AddPageDataRow(pageDataDS, items[i, 0]);

@@ -33,7 +33,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
             int[] siteNos = new int[1], siteRegCamNos = new int[1], siteAlrmOutNos = new int[1];
             int[] cmdNos = new int[1], cmdRegCamNos = new int[1], cmdAlrmOutNos = new int[1];
             bool[] fcamUseFlgs = new bool[Define.RecFaceNum];
-            int[] faceCamNos = new int[Define.RecFaceNum];
+            int[] faceAlrmOutNos = new int[Define.RecFaceNum];
             bool[] flgs = new bool[Define.RecCamNum];
             List<int> resolList = new List<int>() { };
             List<string> addList = new List<string>();
@@ -41,7 +41,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
             List<int> userList = new List<int>() { };
             List<int> passList = new List<int>() { };
             int tmpNum;
-            int resol = 0;
+            int camModelId = 0;
             List<bool> autoAdjs = new List<bool>();     //自動調整設定内容バッファ
             // Set only by row 159. The face-camera model conversion after the loop runs only when
             // this flag is set.
@@ -276,10 +276,8 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                         }
                         break;
                     case 163:   //入力端子選択
-                        fcamUseFlgs = new bool[Define.RecFaceNum];
-                        // The new array is replaced at once by the row's own array. The row must
-                        // hold at least Define.RecFaceNum flags. Slot 844 is read back after the
-                        // loop when the alarm mode is 4.
+                        // The row must hold at least Define.RecFaceNum flags. Slot 844 is read back
+                        // after the loop when the alarm mode is 4.
                         fcamUseFlgs = (bool[])row.Value;
                         for (int i = 0; i < Define.RecFaceNum; i++)
                         {
@@ -287,11 +285,10 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                         }
                         break;
                     case 164:   //警報端子選択
-                        faceCamNos = new int[Define.RecFaceNum];
-                        faceCamNos = (int[])row.Value;
+                        faceAlrmOutNos = (int[])row.Value;
                         for (int i = 0; i < Define.RecFaceNum; i++)
                         {
-                            if (faceCamNos[i] == 0)         //なし
+                            if (faceAlrmOutNos[i] == 0)         //なし
                             {
                                 // Recorders at 130 and over store this per-input flag as a bool.
                                 // Older recorders store it as 0 or 1, so the value type has to
@@ -319,14 +316,10 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                         }
                         break;
                     case 165:   //警報端子No.
-                        faceCamNos = new int[Define.RecFaceNum];
-                        // An empty string takes its value from the first server's slot 665
-                        // instead. Slot 665 is written by row 311, so row 311 must come before
-                        // this row for the fallback to see the new value.
-                        faceCamNos = (int[])row.Value;
+                        faceAlrmOutNos = (int[])row.Value;
                         for (int i = 0; i < Define.RecFaceNum; i++)
                         {
-                            recProp.SetValue(845, i, faceCamNos[i]);
+                            recProp.SetValue(845, i, faceAlrmOutNos[i]);
                         }
                         break;
 
@@ -400,9 +393,9 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                     //後処理設定
                     case 224: recProp.SetValue(604, (int)row.Value); break;
                     case 227: recProp.SetValue(612, (int)row.Value); break;
-                    case 228: recProp.SetValue(618, (string)row.Value); break;
+                    case 228: recProp.SetValue(KindAdminUser, (string)row.Value); break;
                     case 229: recProp.SetValue(616, (int)row.Value); break;
-                    case 231: recProp.SetValue(622, (string)row.Value); break;
+                    case 231: recProp.SetValue(KindAdminPass, (string)row.Value); break;
                     case 232: recProp.SetValue(619, (int)row.Value); break;
                     case 233: recProp.SetValue(623, (string)row.Value); break;
                     case 234: recProp.SetValue(620, (int)row.Value); break;
@@ -452,6 +445,9 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                         break;
                     
                     case 276:
+                        // An empty string takes its value from the first server's slot 665
+                        // instead. Slot 665 is written by row 311, so row 311 must come before
+                        // this row for the fallback to see the new value.
                         if ((string)row.Value == string.Empty)
                         {
                             string strTmp = string.Empty;
@@ -475,9 +471,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                         else { recProp.SetValue(655, true); }
                         break;
                     case 287:
-                        flgs = new bool[4];
-                        // The row's array must hold at least 4 flags. The array created on the
-                        // line above is replaced at once.
+                        // The row's array must hold at least 4 flags.
                         flgs = (bool[])row.Value;
                         for (int i = 0; i < 4; i++)
                         {
@@ -485,7 +479,6 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                         }
                         break;
                     case 288:
-                        flgs = new bool[4];
                         flgs = (bool[])row.Value;
                         for (int i = 0; i < 4; i++)
                         {
@@ -493,7 +486,6 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                         }
                         break;
                     case 289:
-                        flgs = new bool[4];
                         flgs = (bool[])row.Value;
                         for (int i = 0; i < 4; i++)
                         {
@@ -501,7 +493,6 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                         }
                         break;
                     case 290:
-                        flgs = new bool[4];
                         flgs = (bool[])row.Value;
                         for (int i = 0; i < 4; i++)
                         {
@@ -509,7 +500,6 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                         }
                         break;
                     case 291:
-                        flgs = new bool[4];
                         flgs = (bool[])row.Value;
                         for (int i = 0; i < 4; i++)
                         {
@@ -517,7 +507,6 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                         }
                         break;
                     case 292:
-                        flgs = new bool[4];
                         flgs = (bool[])row.Value;
                         for (int i = 0; i < 4; i++)
                         {
@@ -525,7 +514,6 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                         }
                         break;
                     case 293:
-                        flgs = new bool[4];
                         flgs = (bool[])row.Value;
                         for (int i = 0; i < 4; i++)
                         {
@@ -535,8 +523,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                     case 295:
                         // The row must be a 4 by Define.RecCamNum array. The first index selects
                         // one of the 4 entries and the second selects the camera.
-                        bool[,] workflgs = new bool[4, Define.RecCamNum];
-                        workflgs = (bool[,])row.Value;
+                        bool[,] workflgs = (bool[,])row.Value;
                         for (int i = 0; i < 4; i++)
                         {
                             for (int j = 0; j < Define.RecCamNum; j++)
@@ -804,7 +791,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                 // variant to match.
                 for (int i = 0; i < Define.RecFaceNum; i++)
                 {
-                    int tmpResol = 0;
+                    int convModelId = 0;
                     bool isFaceCam = false;
 
                     int almMode = 0;
@@ -856,19 +843,19 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
 
                     // Slot 488 holds the per-camera model ID that SetRecPropertiesCam writes. A
                     // value of 0 means no model, so no conversion is done.
-                    recProp.GetValue(488, i, ref resol);
-                    if (resol != 0)
+                    recProp.GetValue(488, i, ref camModelId);
+                    if (camModelId != 0)
                     {
                         if (isFaceCam)
                         {
                             //入退室用顔認証カメラなら...
-                            tmpResol = CamData.Convert_NormalCamToFaceCam(resol);
+                            convModelId = CamData.Convert_NormalCamToFaceCam(camModelId);
                             // A result of 0 means there is no counterpart, and an equal value
                             // means nothing changes. In both cases the slot and the camera
                             // settings are left as they are.
-                            if (tmpResol != 0 && tmpResol != resol)
+                            if (convModelId != 0 && convModelId != camModelId)
                             {
-                                recProp.SetValue(488, i, tmpResol);
+                                recProp.SetValue(488, i, convModelId);
                                 //解像度固定
                                 SetValue_RECEvtSchAdvRecCamResolveNv3(recProp, i, 2);
                                 //画質固定
@@ -883,10 +870,10 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                             // Switching back to the normal variant changes only the model. The
                             // fixed resolution, rate and quality written earlier are left in
                             // place.
-                            tmpResol = CamData.Convert_FaceCamToNormalCam(resol);
-                            if (tmpResol != 0 && tmpResol != resol)
+                            convModelId = CamData.Convert_FaceCamToNormalCam(camModelId);
+                            if (convModelId != 0 && convModelId != camModelId)
                             {
-                                recProp.SetValue(488, i, tmpResol);
+                                recProp.SetValue(488, i, convModelId);
                             }
                         }
                     }
@@ -985,19 +972,19 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                 // camera order.
                 RegistCameraData regData = regDataList[i];
                 int procModelID = 0;
-                bool csvGet = true;
+                bool overwriteCamSettings = true;
 
                 recProp.GetValue(488, i, ref procModelID);
                 // When the stored model matches, or the model is the unknown marker 999999, the
                 // camera's existing resolution, rate, quality and audio are kept.
-                if (procModelID == regData.ModelID || regData.ModelID == 999999)
+                if (procModelID == regData.ModelID || regData.ModelID == CameraData.UnknownModelID)
                 {
-                    csvGet = false;
+                    overwriteCamSettings = false;
                 }
 
                 // For an unknown model, the stored model ID and name are left as they are. Only
                 // the connection fields below are written.
-                if (regData.ModelID != 999999)
+                if (regData.ModelID != CameraData.UnknownModelID)
                 {
                     recProp.SetValue(488, i, regData.ModelID);
                     recProp.SetValue(487, i, regData.ModelName);
@@ -1012,7 +999,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                 recProp.SetValue(494, i, regData.RtspPortNo);
 
                 //機種が変わった場合は、カメラ設定を初期値で上書きする
-                if (csvGet)
+                if (overwriteCamSettings)
                 {
                     SetValue_RECEvtSchAdvRecCamResolveNv3(recProp, i, regData.Resolution);
                     SetValue_RECEvtSchAdvRecCamRateNv3(recProp, i, regData.Rate);

@@ -188,7 +188,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                     //ユーザー名1
                     case 228:
                         if (!row.Value.Equals(DBNull.Value)) { _wkValue = (String)row.Value; }
-                        if (recProp.CheckValue(618, _wkValue) != 0)
+                        if (recProp.CheckValue(KindAdminUser, _wkValue) != 0)
                         {
                             errItemID = row.ItemID;
                             bRet = false;
@@ -197,7 +197,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                     //ログインパスワード1
                     case 231:
                         if (!row.Value.Equals(DBNull.Value)) { _wkValue = (String)row.Value; }
-                        if (recProp.CheckValue(622, _wkValue) != 0)
+                        if (recProp.CheckValue(KindAdminPass, _wkValue) != 0)
                         {
                             errItemID = row.ItemID;
                             bRet = false;
@@ -407,19 +407,19 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
         {
             bool bRet = true;                   //判定フラグ
 
-            int _camAlmMode = 0;
+            int _selCamTypes = 0;
             // Property 488 is read as the selected camera type for this channel; it stays 0 if
             // nothing is read.
-            recProp.GetValue(488, ch, ref _camAlmMode);
+            recProp.GetValue(488, ch, ref _selCamTypes);
             // Type 0 means no camera type is selected for the channel, so the mode cannot be
             // supported.
-            if (_camAlmMode == 0)
+            if (_selCamTypes == 0)
             {
                 return false;
             }
             // A result of 0 means the type has no face-camera counterpart, which is treated as
             // unsupported.
-            if (CamData.Convert_NormalCamToFaceCam(_camAlmMode) == 0)
+            if (CamData.Convert_NormalCamToFaceCam(_selCamTypes) == 0)
             {
                 return false;
             }
