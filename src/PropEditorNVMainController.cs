@@ -388,7 +388,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
         }
         
         /// <summary>他ツールのスレッド管理</summary>
-        private static Thread m_otherApp;
+        private static Thread m_otherAppThread;
         /// <summary>
         /// Holds the most recent launcher thread. RunOtherApplication joins it, so it has finished
         /// by the time that method returns.
@@ -397,11 +397,11 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
         {
             get
             {
-                return m_otherApp;
+                return m_otherAppThread;
             }
             set
             {
-                m_otherApp = value;
+                m_otherAppThread = value;
             }
         }
 
@@ -685,16 +685,16 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
         /// <summary>
         /// タブページを生成する
         /// </summary>
-        protected void CreateTabPage(List<int> tabIndexList)
+        protected void CreateTabPage(List<int> pageIdList)
         {
             // Each ID can be registered only once. Dictionary.Add throws ArgumentException on a
             // second registration, including one from a later call. IDs without a case are
             // skipped.
-            foreach (var tabIndex in tabIndexList)
+            foreach (var pageId in pageIdList)
             {
                 PropTabPage tabPageInfo;
 
-            switch (tabIndex)
+            switch (pageId)
             {
                 //時刻表示
                 case (int)TabPageID.PageTimeDispView :
@@ -1325,10 +1325,10 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                 return false;
             }
 
-            string fileMode = string.Empty;
+            string modelKey = string.Empty;
             string version = string.Empty;
             string family = string.Empty;
-            string versionTemp = string.Empty;
+            string modelPart = string.Empty;
 
             // ことば情報取得
             switch (_recType)
@@ -1342,18 +1342,18 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
             }
 
             // 先見
-            versionTemp = strFileName[(int)IndexParam.ExePath].ToUpper();
+            modelPart = strFileName[(int)IndexParam.ExePath].ToUpper();
 
             // ファイル名と機種を比較
-            if (0 <= versionTemp.IndexOf(family))
+            if (0 <= modelPart.IndexOf(family))
             {
-                // fileMode is characters 3 to 5 of the model name word, e.g. DEF for ABCDEFG, so
+                // modelKey is characters 3 to 5 of the model name word, e.g. DEF for ABCDEFG, so
                 // the word needs at least six characters. family is searched for as it stands
                 // inside the upper-cased first part.
-                fileMode = family.Substring(3, 3);
+                modelKey = family.Substring(3, 3);
             }
             
-            if (fileMode == string.Empty)
+            if (modelKey == string.Empty)
             {
                 MessageBox.Show(_recorderSetMainModel.GetWord((int)WordIds.ErrFileText), _recorderSetMainModel.GetWord((int)WordIds.ErrTitle));
                 return false;
@@ -1412,7 +1412,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                     }
                     filterStr = string.Format("V{0}{1}", mainVersion, subVersion);
                     filterStr = filterStr.Replace("..", ".");
-                    filterStr = fileMode + filterStr;
+                    filterStr = modelKey + filterStr;
 
                     break;
                 }
@@ -1423,7 +1423,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
             {
                 // Enum.GetNames lists members in ascending value order, and Regex.IsMatch is
                 // unanchored. So the first member whose upper-cased name occurs anywhere in
-                // filterStr wins. For example, with fileMode NV3 the string NV3V230 matches
+                // filterStr wins. For example, with modelKey NV3 the string NV3V230 matches
                 // Nv3V230.
                 string verName = name;
                 verName = verName.Replace(".", "\\.");
@@ -1441,9 +1441,9 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
             }
 
             // _verNo keeps the member name's own case, e.g. Nv3V230. _fileVerNo drops the
-            // three-character fileMode prefix and lower-cases the rest, giving v230.
+            // three-character modelKey prefix and lower-cases the rest, giving v230.
             _verNo = version;
-            _fileVerNo = _verNo.Substring(fileMode.Length);
+            _fileVerNo = _verNo.Substring(modelKey.Length);
             _fileVerNo = _fileVerNo.ToLower();
 
             return true;
@@ -1455,9 +1455,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
         /// <param name="otherApp"></param>
         public static void RunOtherApplication(PropEditorNVMainView.OtherAppIds otherApp)
         {
-            string[] otherProc = null;
-            
-            otherProc = new string[3];
+            string[] otherProc = new string[3];
 
             // An OtherAppIds value other than Logs or Upload leaves the path null. File.Exists
             // returns false for null, so the warning is shown instead of a launch.
@@ -1847,7 +1845,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                         _propTabData = null;
                         // These fields are static, so clearing them affects every controller and
                         // the static RunOtherApplication.
-                        m_otherApp = null;
+                        m_otherAppThread = null;
                         m_otherAppPathFiles = null;
 					}
 				}
@@ -2049,12 +2047,12 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                         //iRowIndexにはColumnsの番号が設定されているの、ビュー内部でRowIndexに変換する。
                         int ColumnIndex = e.ResultInt;
                         // ResultInt carries the column index of the changed camera.
-                        int ibaseValue = pagecamv.GetSelectCamIndex(ColumnIndex);
+                        int selectCamIndex = pagecamv.GetSelectCamIndex(ColumnIndex);
 
                         //ビューのCOMPRESSIONのアイテムを更新
                         int Compression = 0;
                         // An unknown camera leaves compression at 0.
-                        SupportCameraData SelectCam = _recorderSetMainModel.CamData.SearchSupportCam(ibaseValue);
+                        SupportCameraData SelectCam = _recorderSetMainModel.CamData.SearchSupportCam(selectCamIndex);
                         if (SelectCam != null)
                         {
                             Compression = SelectCam.Compression;
@@ -2068,7 +2066,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                         pagecamv.ChangeCompressItem(ColumnIndex, rowData);
 
                         //ビューのマイクロフォンを更新
-                        pagecamv.SetMicrophoneMode(ColumnIndex, _recorderSetMainModel.CamData.IsMicrophoneFormIndex(ibaseValue));
+                        pagecamv.SetMicrophoneMode(ColumnIndex, _recorderSetMainModel.CamData.IsMicrophoneFormIndex(selectCamIndex));
                         break;
                     }
                 case (int)PropEditorNVMainView.EventIds.EidPAGECAMREG_BTN_CAM_IPADDRESS_CHANGED:
@@ -2207,8 +2205,8 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                         }
 
                         //返り値処理
-                        List<RecordingSettingData> recordingSettingDatan = _pageRecordingSettingView.GetInputCameraData();
-                        _recorderSetMainModel.SetRecPropertiesRecordingSetting(ref _recProp, recordingSettingDatan);
+                        List<RecordingSettingData> recordingSettingData = _pageRecordingSettingView.GetInputCameraData();
+                        _recorderSetMainModel.SetRecPropertiesRecordingSetting(ref _recProp, recordingSettingData);
 
                         //テーブルのビュを更新する
                         PageRecordingSettingListView pcrlv = (PageRecordingSettingListView)_setupMainView.GetCurrentTabpage();
@@ -2228,13 +2226,13 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
 
                         //iRowIndexにはColumnsの番号が設定されているの、ビュー内部でRowIndexに変換する。
                         int ColumnIndex = e.ResultInt;
-                        var chageresolution = pagecamv.ChangeResolution;
+                        var changedResolution = pagecamv.ChangeResolution;
 
                         //ビューのレートのアイテムを更新
                         PageDataDS returnData = new PageDataDS();
                         PageDataDS.PageDataDTRow rowData = returnData.PageDataDT.NewPageDataDTRow();
                         // On failure the rate choices in the view are left as they were.
-                        if (!_recorderSetMainModel.MakeRateComboData(ColumnIndex, chageresolution, rowData, _recProp))
+                        if (!_recorderSetMainModel.MakeRateComboData(ColumnIndex, changedResolution, rowData, _recProp))
                         {
                             break;
                         }
@@ -2249,13 +2247,13 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                 //アラーム出力モード
                 case (int)PropEditorNVMainView.EventIds.EidPAGEEVNET_ALARM_OUTPUT_MODE_CHANGED:
                     {
-                        int pageControllId = e.ResultInt;
-                        // ResultInt is the zero-based control number; the message shows it
+                        int channel = e.ResultInt;
+                        // ResultInt is the zero-based channel; the message shows it
                         // one-based, so 0 appears as 1.
-                        bool result = _recorderSetMainModel.CheckRecProperties_AlarmMode(_recProp, pageControllId);
+                        bool result = _recorderSetMainModel.CheckRecProperties_AlarmMode(_recProp, channel);
                         if (!result)
                         {
-                            MessageBox.Show(string.Format(_recorderSetMainModel.GetWord((int)MasterWordFile.MES_OTHERDEVICE_ERROR), pageControllId + 1), _recorderSetMainModel.GetWord((int)MasterWordFile.MES_INCORRECT), MessageBoxButtons.OK);
+                            MessageBox.Show(string.Format(_recorderSetMainModel.GetWord((int)MasterWordFile.MES_OTHERDEVICE_ERROR), channel + 1), _recorderSetMainModel.GetWord((int)MasterWordFile.MES_INCORRECT), MessageBoxButtons.OK);
                             e.ResultBool = false;
                         }
                     }
@@ -2264,8 +2262,8 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                 //ベストショット条件
                 case (int)PropEditorNVMainView.EventIds.EidPAGEEVNET_BEST_SHOT_COND_CHANGED:
                     {
-                        int pageControllId = e.ResultInt;
-                        bool result = _recorderSetMainModel.CheckRecProperties_BestShot(_recProp, pageControllId);
+                        int channel = e.ResultInt;
+                        bool result = _recorderSetMainModel.CheckRecProperties_BestShot(_recProp, channel);
                         if (!result)
                         {
                             // On entry ResultBool says whether a message may be shown; on exit it
@@ -2273,7 +2271,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                             if (e.ResultBool)
                             {
                                 //ビューチェンジできない時はメッセージ
-                                MessageBox.Show(string.Format(_recorderSetMainModel.GetWord((int)MasterWordFile.MES_OTHERDEVICE_ERROR), pageControllId + 1), _recorderSetMainModel.GetWord((int)MasterWordFile.MES_INCORRECT), MessageBoxButtons.OK);
+                                MessageBox.Show(string.Format(_recorderSetMainModel.GetWord((int)MasterWordFile.MES_OTHERDEVICE_ERROR), channel + 1), _recorderSetMainModel.GetWord((int)MasterWordFile.MES_INCORRECT), MessageBoxButtons.OK);
                             }
                         }
                         e.ResultBool = result;
@@ -2283,10 +2281,9 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                 //Uni-S連動設定
                 case (int)PropEditorNVMainView.EventIds.EidPAGEEVNET_EIDUNIS_CHANGED:
                     {
-                        int pageControllId = e.ResultInt;
+                        int channel = e.ResultInt;
                         // Only the result is returned; no message is shown for this setting.
-                        bool result = _recorderSetMainModel.CheckRecProperties_BestShot_UniS(_recProp, pageControllId);
-                        e.ResultBool = result;
+                        e.ResultBool = _recorderSetMainModel.CheckRecProperties_BestShot_UniS(_recProp, channel);
                     }
                     break;
 
@@ -2528,11 +2525,11 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
         /// <summary>
         /// 機種にあわせてファイルのフォーマットが異なるので切り替える
         /// </summary>
-        /// <param name="propObj"></param>
-        private void CreateNewDataFileCtrl(ref DataFileCtrl propObj)
+        /// <param name="fileCtrl"></param>
+        private void CreateNewDataFileCtrl(ref DataFileCtrl fileCtrl)
         {
             //機種によりアクセスレイヤを選択して生成する
-            propObj = null;
+            fileCtrl = null;
             // Unlisted versions leave the controller null. Every version CreateController can
             // produce needs a case here, because LoadBinFile and the close handler use the result
             // directly.
@@ -2542,17 +2539,17 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                 {
                     case Define.NvRecVersion.Nv3V102:    //NV30.10.02.xx V102の最初期はV103と同じ内容
                     case Define.NvRecVersion.Nv3V103:    //NV30.10.03.xx
-                        propObj = new DataFileNv30v10x();
+                        fileCtrl = new DataFileNv30v10x();
                         break;
                     case Define.NvRecVersion.Nv3V110:    //NV30.11.00.xx
-                        propObj = new DataFileNv30v11x();
+                        fileCtrl = new DataFileNv30v11x();
                         break;
                     case Define.NvRecVersion.Nv3V120:	// NV30.12.00.xx
 					case Define.NvRecVersion.Nv3V121:    // NV30.12.01.xx
-						propObj = new DataFileNv30v12x();
+						fileCtrl = new DataFileNv30v12x();
                         break;
 					case Define.NvRecVersion.Nv3V130:    // NV30.13.00.xx
-						propObj = new DataFileNv30v13x();
+						fileCtrl = new DataFileNv30v13x();
                         break;
 					case Define.NvRecVersion.Nv3V140:    // NV30.14.00.xx
 					case Define.NvRecVersion.Nv3V150:    // NV30.15.00.xx
@@ -2564,7 +2561,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
 					case Define.NvRecVersion.Nv3V210:    // NV30.21.00.xx
 					case Define.NvRecVersion.Nv3V220:    // NV30.22.00.xx
 					case Define.NvRecVersion.Nv3V230:    // NV30.23.00.xx
-						propObj = new DataFileNv30v14x();
+						fileCtrl = new DataFileNv30v14x();
 						break;
 				}
             }
@@ -2575,17 +2572,17 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                 switch (_recVersion)
                 {
                     case Define.NvRecVersion.Nv3V102:
-                        propObj = new DataFileNv25v10x();
+                        fileCtrl = new DataFileNv25v10x();
                         break;
                     case Define.NvRecVersion.Nv3V103:    //    NV30.10.03.xx
                     case Define.NvRecVersion.Nv3V110:    //    NV30.11.00.xx
-						propObj = new DataFileNv25v11x();
+						fileCtrl = new DataFileNv25v11x();
                         break;
                     case Define.NvRecVersion.Nv3V120:	// NV30.12.00.xx
-						propObj = new DataFileNv25v12x();
+						fileCtrl = new DataFileNv25v12x();
                         break;
 					case Define.NvRecVersion.Nv3V121:    // NV30.12.01.xx
-						propObj = new DataFileNv25v13x();
+						fileCtrl = new DataFileNv25v13x();
                         break;
 					case Define.NvRecVersion.Nv3V130:    // NV30.13.00.xx
 					case Define.NvRecVersion.Nv3V140:	// NV30.14.01.xx
@@ -2598,7 +2595,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
 					case Define.NvRecVersion.Nv3V210:    // NV30.21.00.xx
 					case Define.NvRecVersion.Nv3V220:    // NV30.22.00.xx
 					case Define.NvRecVersion.Nv3V230:    // NV30.23.00.xx
-						propObj = new DataFileNv25v14x();
+						fileCtrl = new DataFileNv25v14x();
 						break;
 				}
             }
