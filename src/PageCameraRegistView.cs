@@ -72,26 +72,26 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
         /// <summary>
         /// 選択された機種の機種選択リストのインデックス
         /// </summary>
-        /// <param name="column">カメラ (the ResultInt of EidPAGECAMREG_CAM_COMBOCHANGED)</param>
-        public int GetSelectCamIndex(int column)
+        /// <param name="channel">カメラ (the ResultInt of EidPAGECAMREG_CAM_COMBOCHANGED)</param>
+        public int GetSelectCamIndex(int channel)
         {
-            return (int)GetCellValue(column, ColModel);
+            return (int)GetCellValue(channel, ColModel);
         }
 
         /// <summary>
         /// 圧縮方式の選択肢を入替える
         /// </summary>
-        public void ChangeCompressItem(int column, PageDataDS.PageDataDTRow row)
+        public void ChangeCompressItem(int channel, PageDataDS.PageDataDTRow row)
         {
-            ReplaceChoices(column, ColCompression, row.SelectedRange);
+            ReplaceChoices(channel, ColCompression, row.SelectedRange);
         }
 
         /// <summary>
         /// マイク型カメラの表示
         /// </summary>
-        public void SetMicrophoneMode(int column, bool isMicrophone)
+        public void SetMicrophoneMode(int channel, bool isMicrophone)
         {
-            GetCell(column, ColMicrophone).Text = isMicrophone ? SharedInstance.Wording.GetWord(WordMicrophone) : string.Empty;
+            GetCell(channel, ColMicrophone).Text = isMicrophone ? SharedInstance.Wording.GetWord(WordMicrophone) : string.Empty;
         }
 
         /// <summary>

@@ -19,7 +19,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
 
         public PageNetworkAlmView()
         {
-            LabelWordIds.Add(303, 5200303);     // 送信先アドレス
+            LabelWordIds.Add(AddressItemId, 5200303);     // 送信先アドレス
             LabelWordIds.Add(304, 5200304);     // ポート
             LabelWordIds.Add(305, 5200305);     // ユーザー
             LabelWordIds.Add(306, 5200306);     // パスワード

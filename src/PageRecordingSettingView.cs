@@ -44,9 +44,9 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
         /// <summary>
         /// コマ数の選択肢を入替える
         /// </summary>
-        public void ChangeRateItem(int column, PageDataDS.PageDataDTRow row)
+        public void ChangeRateItem(int channel, PageDataDS.PageDataDTRow row)
         {
-            ReplaceChoices(column, ColRate, row.SelectedRange);
+            ReplaceChoices(channel, ColRate, row.SelectedRange);
         }
 
         /// <summary>

@@ -55,8 +55,8 @@ namespace Lorvolin.Bus.AdminConsole.AcFileIO
                     {
                         return false;
                     }
-                    Type writer = GetType().Assembly.GetType(typeof(DataFileCtrl).Namespace + "." + reader.ReadString());
-                    if (writer == null || !writer.IsSubclassOf(typeof(DataFileCtrlNv)))
+                    Type writerType = GetType().Assembly.GetType(typeof(DataFileCtrl).Namespace + "." + reader.ReadString());
+                    if (writerType == null || !writerType.IsSubclassOf(typeof(DataFileCtrlNv)))
                     {
                         return false;
                     }

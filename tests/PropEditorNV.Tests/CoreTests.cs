@@ -64,7 +64,7 @@ namespace PropEditorNV.Tests
             using (var controller = new TestController())
             {
                 controller.Show();
-                var zone = (ComboBox)controller.CurrentPage.Controls.OfType<ComboBox>().Last();
+                var zone = controller.CurrentPage.Controls.OfType<ComboBox>().Last();
                 zone.SelectedItem = zone.Items.Cast<ComboItemInfo>().First(item => item.Value == -5);
 
                 controller.ClickMenu(3);
