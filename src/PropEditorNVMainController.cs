@@ -711,7 +711,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
                     {
                         tabPageInfo = new PropTabPage();
                         tabPageInfo.ID = (int)TabPageID.PageTimeSummerView;
-                        tabPageInfo.MakeDS = _recorderSetMainModel.GetPageData_PageTimeSummerVier;
+                        tabPageInfo.MakeDS = _recorderSetMainModel.GetPageData_PageTimeSummerView;
                         tabPageInfo.TabText = _recorderSetMainModel.GetWord((uint)WordIds.Tab_Time_SummerTime);
                         tabPageInfo.PageType = typeof(PageTimeSummerView);    //Activatorで生成するためにタイプを登録しておく必要がある
                         _propTabData.Add(tabPageInfo.ID, tabPageInfo);

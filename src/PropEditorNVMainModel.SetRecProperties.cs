@@ -992,7 +992,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
 
                 recProp.SetValue(489, i, regData.Address);
                 // The MAC slot is always written from an empty string, whatever was stored before.
-                recProp.SetValue(490, i, ConvertMAC.ToByteArry(string.Empty));
+                recProp.SetValue(490, i, ConvertMAC.ToByteArray(string.Empty));
                 recProp.SetValue(492, i, regData.UserName);
                 recProp.SetValue(493, i, regData.Password);
                 recProp.SetValue(491, i, regData.PortNo);

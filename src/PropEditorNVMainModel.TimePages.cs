@@ -50,7 +50,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditorNV
         /// <summary>
         /// サマータイムページのデータ
         /// </summary>
-        public PageDataDS GetPageData_PageTimeSummerVier(RecProperties recProp)
+        public PageDataDS GetPageData_PageTimeSummerView(RecProperties recProp)
         {
             PageDataDS pageDataDS = new PageDataDS();
             MakeCheckBoxData(483, AddPageDataRow(pageDataDS, 6), recProp, true);   // サマータイム

@@ -13,7 +13,7 @@ namespace Lorvolin.Bus.AdminConsole.AcCommon
         /// </summary>
         /// <param name="mac">MACアドレス</param>
         /// <returns>バイト配列</returns>
-        public static byte[] ToByteArry(string mac)
+        public static byte[] ToByteArray(string mac)
         {
             byte[] bytes = new byte[6];
             if (string.IsNullOrEmpty(mac))

@@ -88,7 +88,7 @@ namespace PropEditorNV.Tests
                 PageDataDS page = controller.Model.GetPageData_PageTimeDispView(recProp);
                 page.PageDataDT.Rows.Cast<PageDataDS.PageDataDTRow>().Single(row => row.ItemID == 3).Value = 1;
                 controller.Model.SetRecProperties(ref recProp, page);
-                PageDataDS summer = controller.Model.GetPageData_PageTimeSummerVier(recProp);
+                PageDataDS summer = controller.Model.GetPageData_PageTimeSummerView(recProp);
                 ((PageDataDS.PageDataDTRow)summer.PageDataDT.Rows[0]).Value = true;
                 controller.Model.SetRecProperties(ref recProp, summer);
                 PageDataDS language = controller.Model.GetPageData_PageLanguageView(recProp);
@@ -96,7 +96,7 @@ namespace PropEditorNV.Tests
                 controller.Model.SetRecProperties(ref recProp, language);
 
                 Assert.Equal(1, ((PageDataDS.PageDataDTRow)controller.Model.GetPageData_PageTimeDispView(recProp).PageDataDT.Rows[1]).Value);
-                Assert.Equal(true, ((PageDataDS.PageDataDTRow)controller.Model.GetPageData_PageTimeSummerVier(recProp).PageDataDT.Rows[0]).Value);
+                Assert.Equal(true, ((PageDataDS.PageDataDTRow)controller.Model.GetPageData_PageTimeSummerView(recProp).PageDataDT.Rows[0]).Value);
                 Assert.Equal(1, ((PageDataDS.PageDataDTRow)controller.Model.GetPageData_PageLanguageView(recProp).PageDataDT.Rows[0]).Value);
             }
         }
